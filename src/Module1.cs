@@ -36,10 +36,10 @@ internal partial class Module1
 	internal static uint __exit_list_size_app_domain;
 
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+	internal static unsafe void** __onexitbegin_app_domain;
 
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* __onexitend_app_domain;
+	internal static unsafe void** __onexitend_app_domain;
 
 	[FixedAddressValueType]
 	internal static unsafe void* lockHandle;
@@ -69,534 +69,534 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal static extern uint _mainCRTStartup();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??Nios_base@std@@QAE_JXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??Nios_base@std@@QAE_JXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe long StreamBufCopyChars(std.ak* p0, sbyte* p1, long p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0Init@ios_base@std@@QAE@XZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0Init@ios_base@std@@QAE@XZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe sbyte IosFill(std.al* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?eback@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?eback@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe long IosWidth(std.ios_base* p0, long p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?egptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?egptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int StreamBufPutChar(std.ak* p0, sbyte p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "?sync_with_stdio@ios_base@std@@SA_N_N@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "?sync_with_stdio@ios_base@std@@SA_N_N@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern bool UncaughtException();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?flags@ios_base@std@@QBEHXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?flags@ios_base@std@@QBEHXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int IosFlags(std.ios_base* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1Init@ios_base@std@@QAE@XZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1Init@ios_base@std@@QAE@XZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void OstreamSuffix(std.aj* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?epptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?epptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.ak* IosRdbuf(std.al* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setstate@ios_base@std@@QAEXH_N@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setstate@ios_base@std@@QAEXH_N@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void IosSetState(std.al* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0Init@ios_base@std@@QAE@H_N@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0Init@ios_base@std@@QAE@H_N@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.aj* OstreamFlush(std.aj* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?egptr@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IBEPA_WXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?egptr@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IBEPA_WXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.aj* IosTie(std.al* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?rdstate@ios_base@std@@QBEHXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?rdstate@ios_base@std@@QBEHXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern unsafe bool IosGood(std.ios_base* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?rdbuf@ios_base@std@@QBEPAV?$basic_streambuf@DU?$char_traits@D@std@@@2@XZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?rdbuf@ios_base@std@@QBEPAV?$basic_streambuf@DU?$char_traits@D@std@@@2@XZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe long IosWidth(std.ios_base* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "?_Debug_message@std@@YAXPBDPBD1@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "?_Debug_message@std@@YAXPBDPBD1@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void ThrowLengthError(sbyte* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "memmove")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "memmove")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void* memmove(void* p0, void* p1, uint p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "?_Debug_error@std@@YAXPBDPBD1@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "?_Debug_error@std@@YAXPBDPBD1@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void ThrowOutOfRange(sbyte* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "??2@YAPAXI@Z")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "??2@YAPAXI@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void* @new(uint p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0exception@std@@QAE@ABQBD@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0exception@std@@QAE@ABQBD@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.exception* ExceptionConstruct(std.exception* p0, sbyte** p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0exception@std@@QAE@ABQBD@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0exception@std@@QAE@ABQBD@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void ExceptionDestroy(std.exception* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0exception@std@@QAE@ABQBDH@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0exception@std@@QAE@ABQBDH@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.exception* ExceptionConstruct(std.exception* p0, std.exception* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxUnregisterExceptionObject")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxUnregisterExceptionObject")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxQueryExceptionSize")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxQueryExceptionSize")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern int __CxxQueryExceptionSize();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxDetectRethrow")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxDetectRethrow")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int __CxxDetectRethrow(void* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxRegisterExceptionObject")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxRegisterExceptionObject")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxExceptionFilter")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__CxxExceptionFilter")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "_CxxThrowException")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "_CxxThrowException")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "?get0@_Winit@std@@QAEXXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "?get0@_Winit@std@@QAEXXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void ReleaseBlock(void* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "??3@YAXPAX@Z")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "??3@YAXPAX@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void delete(void* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??Hstd@@YAAIO@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??Hstd@@YAAIO@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.aj* OstreamInsert(std.aj* p0, int p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??Hstd@@YAAJO@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??Hstd@@YAAJO@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.aj* OstreamInsert(std.aj* p0, uint p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??Hstd@@YAAIO@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??Hstd@@YAAIO@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.aj* OstreamInsert(std.aj* p0, double p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??H?$basic_ostream@DU?$char_traits@D@std@@@std@@QAEAAV01@P6AAAV01@AAV01@@ZP6AAAVios_base@1@0@Z@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??H?$basic_ostream@DU?$char_traits@D@std@@@std@@QAEAAV01@P6AAAV01@AAV01@@ZP6AAAVios_base@1@0@Z@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.aj* OstreamWrite(std.aj* p0, sbyte* p1, long p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1?$basic_istream@DU?$char_traits@D@std@@@std@@QAE@I@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1?$basic_istream@DU?$char_traits@D@std@@@std@@QAE@I@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.cg* IstreamExtract(std.cg* p0, int* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1?$basic_istream@DU?$char_traits@D@std@@@std@@QAE@I@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1?$basic_istream@DU?$char_traits@D@std@@@std@@QAE@I@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.cg* IstreamExtract(std.cg* p0, uint* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0?$basic_istream@DU?$char_traits@D@std@@@std@@QAE@PAV?$basic_streambuf@DU?$char_traits@D@std@@@1@_N@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0?$basic_istream@DU?$char_traits@D@std@@@std@@QAE@PAV?$basic_streambuf@DU?$char_traits@D@std@@@1@_N@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.cg* IstreamGetLine(std.cg* p0, sbyte* p1, long p2, sbyte p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1?$basic_istream@DU?$char_traits@D@std@@@std@@UAE@XZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1?$basic_istream@DU?$char_traits@D@std@@@std@@UAE@XZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.cg* IstreamRead(std.cg* p0, sbyte* p1, long p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0?$basic_istream@DU?$char_traits@D@std@@@std@@QAE@XZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0?$basic_istream@DU?$char_traits@D@std@@@std@@QAE@XZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.cg* IstreamIgnore(std.cg* p0, long p1, int p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1?$basic_ostream@DU?$char_traits@D@std@@@std@@QAE@I@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1?$basic_ostream@DU?$char_traits@D@std@@@std@@QAE@I@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.cg* IstreamGet(std.cg* p0, sbyte* p1, long p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?tellg@?$basic_istream@DU?$char_traits@D@std@@@std@@QAE?AV?$fpos@H@2@XZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?tellg@?$basic_istream@DU?$char_traits@D@std@@@std@@QAE?AV?$fpos@H@2@XZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.cg* IstreamSeek(std.cg* p0, long p1, int p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??I?$basic_istream@DU?$char_traits@D@std@@@std@@QAEAAV01@P6AAAV01@AAV01@@ZP6AAAVIOS_BASE@1@0@Z@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??I?$basic_istream@DU?$char_traits@D@std@@@std@@QAEAAV01@P6AAAV01@AAV01@@ZP6AAAVIOS_BASE@1@0@Z@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.ch* IstreamTell(std.cg* p0, std.ch* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?in@?$codecvt@_WDH@std@@QBE?AW4result@?$codecvt_base@_W@2@ABHPB_W2AAPB_WPADPAD4AAPAD@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?in@?$codecvt@_WDH@std@@QBE?AW4result@?$codecvt_base@_W@2@ABHPB_W2AAPB_WPADPAD4AAPAD@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int CodecvtIn(std.cq* p0, int* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?out@?$codecvt@_WDH@std@@QBE?AW4result@?$codecvt_base@_W@2@ABHPB_W2AAPB_WPADPAD4AAPAD@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?out@?$codecvt@_WDH@std@@QBE?AW4result@?$codecvt_base@_W@2@ABHPB_W2AAPB_WPADPAD4AAPAD@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int CodecvtOut(std.cq* p0, int* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??H?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??H?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe sbyte* StreamBufEback(std.ak* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?pptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?pptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe sbyte* StreamBufPbase(std.ak* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?egptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?egptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe sbyte* StreamBufEgptr(std.ak* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setg@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXPAD00@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setg@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXPAD00@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void StreamBufSetg(std.ak* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?pbase@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?pbase@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe sbyte* StreamBufEpptr(std.ak* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?eback@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?eback@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe sbyte* StreamBufGndec(std.ak* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setp@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXPAD0@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setp@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXPAD0@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void StreamBufSetp(std.ak* p0, sbyte* p1, sbyte* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setg@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IAEXPA_W00@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setg@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IAEXPA_W00@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void StreamBufSetp(std.ak* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?seekoff@?$basic_streambuf@DU?$char_traits@D@std@@@std@@MAE_JJW4seekdir@ios_base@2@H@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?seekoff@?$basic_streambuf@DU?$char_traits@D@std@@@std@@MAE_JJW4seekdir@ios_base@2@H@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.al* IosConstruct(std.al* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?imbue@?$basic_streambuf@DU?$char_traits@D@std@@@std@@MAEXABVlocale@2@@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?imbue@?$basic_streambuf@DU?$char_traits@D@std@@@std@@MAEXABVlocale@2@@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.aj* OstreamConstruct(std.aj* p0, std.ak* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?pubimbue@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QAEABVlocale@2@ABV32@@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?pubimbue@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QAEABVlocale@2@ABV32@@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.ct* StreamConstruct(std.ct* p0, std.ak* p1, int p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?out@?$codecvt@DDH@std@@QBE?AW4result@?$codecvt_base@D@2@ABHPBD2AAPBDPAD3AAPAD@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?out@?$codecvt@DDH@std@@QBE?AW4result@?$codecvt_base@D@2@ABHPBD2AAPBDPAD3AAPAD@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int CodecvtUnshift(std.cq* p0, int* p1, sbyte* p2, sbyte* p3, sbyte** p4);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?getloc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QBE?AVlocale@2@XZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?getloc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QBE?AVlocale@2@XZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.ak* StreamBufConstruct(std.ak* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?_Getgloballocale@locale@std@@CAPAV_Locimp@12@XZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?_Getgloballocale@locale@std@@CAPAV_Locimp@12@XZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.locale* StreamBufGetLocale(std.ak* p0, std.locale* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAE@XZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAE@XZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void StreamBufInit(std.ak* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAE@XZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAE@XZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void StreamBufInit(std.ak* p0, sbyte** p1, sbyte** p2, int* p3, sbyte** p4, sbyte** p5, int* p6);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "?_Getcat@facet@locale@std@@SAIPAPBV123@PBV123@@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "?_Getcat@facet@locale@std@@SAIPAPBV123@PBV123@@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe uint FacetGetCategory(std.locale.facet** p0, std.locale* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?always_noconv@codecvt_base@std@@QBE_NXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?always_noconv@codecvt_base@std@@QBE_NXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern unsafe bool CodecvtAlwaysNoconv(std.codecvt_base* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "fclose")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "fclose")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int fclose(_iobuf* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_fsopen")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_fsopen")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe _iobuf* OpenFileShared(sbyte* p0, int p1, int p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?clear@ios_base@std@@QAEXH@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?clear@ios_base@std@@QAEXH@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void StreamBufPbump(std.ak* p0, int p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?clear@ios_base@std@@QAEXH_N@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?clear@ios_base@std@@QAEXH_N@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void StreamBufGbump(std.ak* p0, int p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "fflush")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "fflush")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int fflush(_iobuf* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "setvbuf")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "setvbuf")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int setvbuf(_iobuf* p0, sbyte* p1, int p2, uint p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "fsetpos")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "fsetpos")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int fsetpos(_iobuf* p0, long* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "fgetpos")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "fgetpos")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int fgetpos(_iobuf* p0, long* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_fseeki64")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_fseeki64")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int _fseeki64(_iobuf* p0, long p1, int p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "memcpy_s")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "memcpy_s")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int memcpy_s(void* p0, uint p1, void* p2, uint p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "fgetc")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "fgetc")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int fgetc(_iobuf* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "ungetc")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "ungetc")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int ungetc(int p0, _iobuf* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "fwrite")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "fwrite")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe uint fwrite(void* p0, uint p1, uint p2, _iobuf* p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "fputc")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "fputc")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int fputc(int p0, _iobuf* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?gptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?gptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe sbyte* StreamBufGninc(std.ak* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?pbackfail@?$basic_streambuf@DU?$char_traits@D@std@@@std@@MAEHH@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?pbackfail@?$basic_streambuf@DU?$char_traits@D@std@@@std@@MAEHH@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe sbyte* StreamBufPptr(std.ak* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_unlock_file")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_unlock_file")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void _unlock_file(_iobuf* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_lock_file")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_lock_file")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void _lock_file(_iobuf* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?_Init@ios_base@std@@IAEXABVlocale@2@_N@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?_Init@ios_base@std@@IAEXABVlocale@2@_N@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void StreamBufDestroy(std.ak* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0?$basic_istream@DU?$char_traits@D@std@@@std@@QAE@PAV?$basic_streambuf@DU?$char_traits@D@std@@@1@@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0?$basic_istream@DU?$char_traits@D@std@@@std@@QAE@PAV?$basic_streambuf@DU?$char_traits@D@std@@@1@@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void OstreamDestroy(std.aj* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??_D?$basic_istream@DU?$char_traits@D@std@@@std@@UAEXXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??_D?$basic_istream@DU?$char_traits@D@std@@@std@@UAEXXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void StreamDestroy(std.ct* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "_Getindex@id@locale@std@@QAEIXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "_Getindex@id@locale@std@@QAEIXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe uint LocaleIdIndex(std.locale.id* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "?_Getptr@_Locimp@locale@std@@SAPAV123@XZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "?_Getptr@_Locimp@locale@std@@SAPAV123@XZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.locale._Locimp* LocaleInit();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0bad_cast@std@@QAE@PBD@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0bad_cast@std@@QAE@PBD@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.bad_cast* BadCastConstruct(std.bad_cast* p0, sbyte* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?eback@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IBEPA_WXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?eback@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IBEPA_WXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe sbyte* StreamBufPninc(std.ak* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?pptr@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IAEPA_WXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?pptr@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IAEPA_WXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int StreamBufPutAvailable(std.ak* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?gptr@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IBEPA_WXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?gptr@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IBEPA_WXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe sbyte* StreamBufGptr(std.ak* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?showmanyc@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@MAEHXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?showmanyc@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@MAEHXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int StreamBufGetAvailable(std.ak* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?uflow@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@MAEHXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?uflow@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@MAEHXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int StreamBufSgetc(std.ak* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?_Tidy@locale@std@@CA_NXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?_Tidy@locale@std@@CA_NXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern unsafe bool IstreamPrefix(std.cg* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1_Impl@locale@std@@AAE@XZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1_Impl@locale@std@@AAE@XZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void FacetIncref(std.locale.facet* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_Lock_shared_ptr_spin_lock")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_Lock_shared_ptr_spin_lock")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void LockitAcquire(int p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_Unlock_shared_ptr_spin_lock")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_Unlock_shared_ptr_spin_lock")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void LockitRelease(int p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?_Incref@facet@locale@std@@UAEPAV123@XZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?_Incref@facet@locale@std@@UAEPAV123@XZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe std.locale.facet* FacetDecref(std.locale.facet* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1streambuf@std@@UAE@XZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1streambuf@std@@UAE@XZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void IosDestroy(std.al* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "strncpy_s")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "strncpy_s")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int strncpy_s(sbyte* p0, uint p1, sbyte* p2, uint p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?good@ios_base@std@@QBE_NXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?good@ios_base@std@@QBE_NXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern unsafe bool IosFail(std.ios_base* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "GetAsyncKeyState")]
+	[DllImport("USER32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "GetAsyncKeyState")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern short GetAsyncKeyState(int p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "GetConsoleWindow")]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "GetConsoleWindow")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe HWND__* GetConsoleWindow();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "LockWindowUpdate")]
+	[DllImport("USER32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "LockWindowUpdate")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int LockWindowUpdate(HWND__* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "bad@ios_base@std@@QBE_NXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "bad@ios_base@std@@QBE_NXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern unsafe bool IosBad(std.ios_base* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "system")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "system")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int system(sbyte* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setf@ios_base@std@@QAEXHH@Z")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setf@ios_base@std@@QAEXHH@Z")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void IosClear(std.al* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?good@ios_base@std@@QBE_NXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?good@ios_base@std@@QBE_NXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern unsafe bool IosEof(std.ios_base* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?good@ios_base@std@@QBE_NXZ")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "?good@ios_base@std@@QBE_NXZ")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void* IosToPointer(std.ios_base* p0);
@@ -605,22 +605,22 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	internal static extern unsafe void* AllocateRaw(uint p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "rand")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "rand")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern int rand();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_time64")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_time64")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe long _time64(long* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "srand")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "srand")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void srand(uint p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__ExceptionPtrCopy")]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__ExceptionPtrCopy")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void __ExceptionPtrCopy(void* p0, void* p1);
@@ -629,7 +629,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void* _getFiberPtrId();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_amsg_exit")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_amsg_exit")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void _amsg_exit(int p0);
@@ -638,27 +638,27 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	internal static extern void __security_init_cookie();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "Sleep")]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "Sleep")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void Sleep(uint p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_cexit")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "_cexit")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void _cexit();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__FrameUnwindFilter")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "__FrameUnwindFilter")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "terminate")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "terminate")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void terminate();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "memcpy")]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "memcpy")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void* memcpy(void* p0, void* p1, uint p2);
@@ -1069,7 +1069,7 @@ internal partial class Module1
 
 	internal static unsafe std.cj* IteratorFromConst(std.ci* a, std.cj* b)
 	{
-		*(int*)b = *(int*)a;
+		*(nint*)b = *(nint*)a;
 		return b;
 	}
 
@@ -1177,13 +1177,13 @@ internal partial class Module1
 
 	internal static unsafe Sprite** IteratorDereference(std.cj* a)
 	{
-		return (Sprite**)(*(nint*)a + 8);
+		return (Sprite**)(*(nint*)a + 16);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ConstIteratorNotEqual(std.ca* a, std.ca* _Right)
 	{
-		return (byte)(((byte)((*(int*)a == *(int*)_Right) ? 1u : 0u) == 0) ? 1u : 0u) != 0;
+		return (byte)(((byte)((*(nint*)a == *(nint*)_Right) ? 1u : 0u) == 0) ? 1u : 0u) != 0;
 	}
 
 	internal static unsafe int StringBufPutBackFail(std.cm* a, int _Meta)
@@ -1261,7 +1261,7 @@ internal partial class Module1
 
 	internal static unsafe std.cw._Node** NodePrev(std.cw._Node* _Pnode)
 	{
-		return (std.cw._Node**)((nint)_Pnode + 4);
+		return (std.cw._Node**)((nint)_Pnode + 8);
 	}
 
 	internal static unsafe std.cn* ListAllocatorInit(std.cn* a)
@@ -1369,13 +1369,13 @@ internal partial class Module1
 
 	internal static unsafe Sprite** ConstIteratorDereference(std.ca* a)
 	{
-		return (Sprite**)(*(nint*)a + 8);
+		return (Sprite**)(*(nint*)a + 16);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ConstIteratorEqual(std.ca* a, std.ca* _Right)
 	{
-		return ((byte)((*(int*)a == *(int*)_Right) ? 1u : 0u) != 0) ? true : false;
+		return ((byte)((*(nint*)a == *(nint*)_Right) ? 1u : 0u) != 0) ? true : false;
 	}
 
 	internal static unsafe std.cw._Node* NodeIteratorNode(std.cy* a)
@@ -1420,7 +1420,7 @@ internal partial class Module1
 
 	internal static unsafe Sprite** NodeValue(std.cw._Node* _Pnode)
 	{
-		return (Sprite**)((nint)_Pnode + 8);
+		return (Sprite**)((nint)_Pnode + 16);
 	}
 
 	internal static unsafe std.cw* ListConstruct(std.cw* a, std.cn* _Al)
@@ -1633,7 +1633,7 @@ internal partial class Module1
 				flag = true;
 				return;
 			}
-			*(int*)_Pdest = *(int*)_Src;
+			*(nint*)_Pdest = *(nint*)_Src;
 			flag = true;
 		}
 		finally
@@ -1656,7 +1656,7 @@ internal partial class Module1
 				flag = true;
 				return;
 			}
-			*(int*)_Ptr = *(int*)_Val;
+			*(nint*)_Ptr = *(nint*)_Val;
 			flag = true;
 		}
 		finally
@@ -1696,8 +1696,8 @@ internal partial class Module1
 
 	internal static unsafe std.cz* RecordPairConstruct(std.cz* a, BinaryBidness** _Val1, BinaryBidness** _Val2)
 	{
-		*(int*)a = *(int*)_Val1;
-		*(int*)((nint)a + 4) = *(int*)_Val2;
+		*(nint*)a = *(nint*)_Val1;
+		*(nint*)((nint)a + 8) = *(nint*)_Val2;
 		return a;
 	}
 
@@ -2248,7 +2248,7 @@ internal partial class Module1
 		{
 			return true;
 		}
-		return (byte)((byte)((__native_dllmain_reason != 1u) ? 1u : 0u) != 0 && (byte)((__native_dllmain_reason != 0u) ? 1u : 0u) != 0) ? true : false;
+		return ((byte)((__native_dllmain_reason != 1u) ? 1u : 0u) != 0 && (byte)((__native_dllmain_reason != 0u) ? 1u : 0u) != 0) ? true : false;
 	}
 
 	internal static void ThrowNestedModuleLoadError(Exception innerException, Exception nestedException)
@@ -2486,17 +2486,17 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe void HandleFree(hq* a)
 	{
-		IntPtr intPtr = new IntPtr(*(int*)a);
+		IntPtr intPtr = new IntPtr(*(nint*)a);
 		GCHandle gCHandle = (GCHandle)intPtr;
 		gCHandle.Free();
-		*(int*)a = 0;
+		*(nint*)a = 0;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal static unsafe hq* HandleSetTarget(hq* a, string t)
 	{
-		IntPtr intPtr = new IntPtr(*(int*)a);
+		IntPtr intPtr = new IntPtr(*(nint*)a);
 		GCHandle gCHandle = (GCHandle)intPtr;
 		gCHandle.Target = t;
 		return a;
@@ -2505,7 +2505,7 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal static unsafe string HandleGetTarget(hq* a)
 	{
-		IntPtr intPtr = new IntPtr(*(int*)a);
+		IntPtr intPtr = new IntPtr(*(nint*)a);
 		GCHandle gCHandle = (GCHandle)intPtr;
 		return (string)gCHandle.Target;
 	}
@@ -2720,7 +2720,7 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
+	internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, void*** __ponexitend_e, void*** __ponexitbegin_e)
 	{
 		bool expected = true;
 		if (func == null)
@@ -2733,8 +2733,8 @@ internal partial class Module1
 			{
 				try
 				{
-					delegate*<void>* ptr = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
-					delegate*<void>* ptr2 = (delegate*<void>*)DecodePointer(*__ponexitend_e);
+					void** ptr = (void**)DecodePointer(*__ponexitbegin_e);
+					void** ptr2 = (void**)DecodePointer(*__ponexitend_e);
 					int num = (int)((nint)ptr2 - (nint)ptr);
 					if (*__pexit_list_size - 1 < (uint)num >> 2)
 					{
@@ -2749,8 +2749,8 @@ internal partial class Module1
 							nint val3 = (nint)(val + val2);
 							IntPtr ptr3 = new IntPtr(ptr);
 							IntPtr intPtr = Marshal.ReAllocHGlobal(ptr3, val3);
-							ptr2 = (delegate*<void>*)((nint)intPtr.ToPointer() + num);
-							ptr = (delegate*<void>*)intPtr.ToPointer();
+							ptr2 = (void**)((nint)intPtr.ToPointer() + num);
+							ptr = (void**)intPtr.ToPointer();
 							uint num3 = *__pexit_list_size;
 							uint val4 = 512u;
 							if (num3 < 512)
@@ -2764,15 +2764,15 @@ internal partial class Module1
 							IntPtr ptr5 = new IntPtr(*__pexit_list_size * 4 + 8);
 							IntPtr ptr6 = new IntPtr(ptr);
 							IntPtr intPtr = Marshal.ReAllocHGlobal(ptr6, ptr5);
-							ptr2 = (delegate*<void>*)((nint)intPtr.ToPointer() - (nint)ptr + (nint)ptr2);
-							ptr = (delegate*<void>*)intPtr.ToPointer();
+							ptr2 = (void**)((nint)intPtr.ToPointer() - (nint)ptr + (nint)ptr2);
+							ptr = (void**)intPtr.ToPointer();
 							(*__pexit_list_size) += 4;
 						}
 					}
 					*ptr2 = func;
-					ptr2 = (delegate*<void>*)((nint)ptr2 + 4);
-					*__ponexitbegin_e = (delegate*<void>*)EncodePointer(ptr);
-					*__ponexitend_e = (delegate*<void>*)EncodePointer(ptr2);
+					ptr2 = (void**)((nint)ptr2 + 8);
+					*__ponexitbegin_e = (void**)EncodePointer(ptr);
+					*__ponexitend_e = (void**)EncodePointer(ptr2);
 					return 0;
 				}
 				catch (OutOfMemoryException)
@@ -2797,7 +2797,7 @@ internal partial class Module1
 		if (InitializeLock() == result)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			sz = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			sz = (void**)EncodePointer(intPtr.ToPointer());
 			ta = sz;
 			sy = 32u;
 			result2 = 1;
@@ -2813,7 +2813,7 @@ internal partial class Module1
 		if (InitializeLock() == result)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitbegin_app_domain = (void**)EncodePointer(intPtr.ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32u;
 		}

@@ -1,0 +1,429 @@
+// Stand-in for Microsoft's C++ library (MSVCP100, the std:: templates compiled into the module): the types that
+// Module1 names, with the sizes that its members read and allocate on a 64-bit machine, and the library members
+// that Module1's own helpers call: std::string's assign (up), append (wv) and compare (adj), the node and buffer
+// allocators, and the stream and locale members.
+using System;
+using System.Runtime.InteropServices;
+
+namespace std
+{
+	// std::string: 16-byte buffer or pointer +0, size +16, capacity +20
+	[StructLayout(LayoutKind.Sequential, Size = 24)]
+	internal struct ai
+	{
+	}
+
+	internal struct aj
+	{
+	}
+
+	internal struct ak
+	{
+	}
+
+	internal struct al
+	{
+	}
+
+	internal struct ay
+	{
+	}
+
+	internal struct bd
+	{
+	}
+
+	// a character buffer: its pointer +0
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	internal struct bi
+	{
+	}
+
+	// the predicate of the records' name sort from Z to A
+	internal struct bu
+	{
+	}
+
+	// list<Sprite*>::const_iterator: the node
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	internal struct ca
+	{
+	}
+
+	internal struct cd
+	{
+	}
+
+	internal struct ce
+	{
+	}
+
+	internal struct cf
+	{
+	}
+
+	internal struct cg
+	{
+	}
+
+	// fpos: the position +0, the file position +8
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	internal struct ch
+	{
+	}
+
+	internal struct ci
+	{
+	}
+
+	// list<Sprite*>::iterator: the node
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	internal struct cj
+	{
+	}
+
+	internal struct ck
+	{
+		internal enum _Initfl
+		{
+			_Newfl,
+			_Openfl,
+			_Closefl
+		}
+	}
+
+	internal struct cm
+	{
+	}
+
+	internal struct cn
+	{
+	}
+
+	internal struct cq
+	{
+	}
+
+	internal struct ct
+	{
+	}
+
+	// string::const_iterator: the character
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	internal struct cu
+	{
+	}
+
+	internal struct cv
+	{
+	}
+
+	// list<Sprite*>: the head node +0, the size +8
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	internal struct cw
+	{
+		// next +0, previous +8, value (Sprite*) +16
+		[StructLayout(LayoutKind.Sequential, Size = 24)]
+		internal struct _Node
+		{
+		}
+	}
+
+	internal struct cx
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	internal struct cy
+	{
+	}
+
+	// pair<BinaryBidness*, BinaryBidness*>
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	internal struct cz
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	internal struct da
+	{
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	internal struct e
+	{
+	}
+
+	internal struct fc
+	{
+	}
+
+	// wstring: 8-character buffer or pointer +0, size +16, capacity +20
+	[StructLayout(LayoutKind.Sequential, Size = 24)]
+	internal struct fm
+	{
+	}
+
+	// a buffer of values: its pointer +0
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	internal struct fy
+	{
+	}
+
+	internal struct fz
+	{
+	}
+
+	internal struct gc
+	{
+	}
+
+	internal struct codecvt_base
+	{
+	}
+
+	internal struct exception
+	{
+	}
+
+	internal struct bad_cast
+	{
+	}
+
+	internal struct runtime_error
+	{
+	}
+
+	internal struct system_error
+	{
+	}
+
+	internal struct ios_base
+	{
+		internal struct failure
+		{
+		}
+	}
+
+	// a locale: its facet pointer
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	internal struct locale
+	{
+		internal struct facet
+		{
+		}
+
+		internal struct id
+		{
+		}
+
+		internal struct _Locimp
+		{
+		}
+	}
+
+	internal struct _Bool_struct
+	{
+	}
+
+	internal struct _Container_base0
+	{
+	}
+
+	internal struct _Container_base12
+	{
+	}
+
+	internal struct _Iterator_base0
+	{
+	}
+
+	internal struct _Iterator_base12
+	{
+	}
+
+	internal struct _Exception_ptr
+	{
+	}
+
+	// a facet node: next +0, facet +8
+	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	internal struct _Fac_node
+	{
+	}
+
+	internal struct _Fac_tidy_reg_t
+	{
+	}
+
+	internal struct _Nonscalar_ptr_iterator_tag
+	{
+	}
+}
+
+internal partial class Module1
+{
+	// the facets to release at exit
+	internal static unsafe std._Fac_node* sx;
+
+	// the initial conversion state
+	internal static int oi;
+
+	// the characters of a string, in its own buffer or on the heap
+	internal static unsafe sbyte* StringPointer(std.ai* a)
+	{
+		std.cu b;
+		return StringIteratorPointer(StringBegin(a, &b));
+	}
+
+	// makes room for _Newsize characters, keeping the old ones; a heap block once the string outgrows its buffer
+	internal static unsafe void StringGrow(std.ai* a, uint _Newsize)
+	{
+		uint _Oldcap = (uint)(*(int*)((nint)a + 20));
+		if (_Newsize <= _Oldcap)
+		{
+			return;
+		}
+		uint _Newcap = _Newsize | 15u;
+		sbyte* ptr = (sbyte*)@new(_Newcap + 1);
+		sbyte* _Old = StringPointer(a);
+		TraitsMove(ptr, _Old, (uint)(*(int*)((nint)a + 16)) + 1);
+		if (16u <= _Oldcap)
+		{
+			delete(_Old);
+		}
+		*(sbyte**)a = ptr;
+		*(int*)((nint)a + 20) = (int)_Newcap;
+	}
+
+	internal static unsafe std.ai* StringEos(std.ai* a, uint _Newsize)
+	{
+		*(int*)((nint)a + 16) = (int)_Newsize;
+		*(StringPointer(a) + _Newsize) = 0;
+		return a;
+	}
+
+	// assign _Count characters
+	internal static unsafe std.ai* up(std.ai* a, sbyte* _Ptr, uint _Count)
+	{
+		if (StringContainsPointer(a, _Ptr))
+		{
+			return up(a, a, (uint)(_Ptr - StringPointer(a)), _Count);
+		}
+		StringGrow(a, _Count);
+		TraitsMove(StringPointer(a), _Ptr, _Count);
+		return StringEos(a, _Count);
+	}
+
+	// assign at most _Count characters of _Right from _Roff
+	internal static unsafe std.ai* up(std.ai* a, std.ai* _Right, uint _Roff, uint _Count)
+	{
+		uint num = StringSize(_Right) - _Roff;
+		if (_Count < num)
+		{
+			num = _Count;
+		}
+		StringGrow(a, num);
+		TraitsMove(StringPointer(a), StringPointer(_Right) + _Roff, num);
+		return StringEos(a, num);
+	}
+
+	// assign _Count copies of _Ch
+	internal static unsafe std.ai* up(std.ai* a, uint _Count, sbyte _Ch)
+	{
+		StringGrow(a, _Count);
+		return wv(StringEos(a, 0u), _Count, _Ch);
+	}
+
+	// append _Count characters
+	internal static unsafe std.ai* wv(std.ai* a, sbyte* _Ptr, uint _Count)
+	{
+		uint _Size = StringSize(a);
+		long _Off = StringContainsPointer(a, _Ptr) ? _Ptr - StringPointer(a) : -1;
+		StringGrow(a, _Size + _Count);
+		TraitsMove(StringPointer(a) + _Size, (_Off < 0) ? _Ptr : StringPointer(a) + _Off, _Count);
+		return StringEos(a, _Size + _Count);
+	}
+
+	// append _Count copies of _Ch
+	internal static unsafe std.ai* wv(std.ai* a, uint _Count, sbyte _Ch)
+	{
+		uint _Size = StringSize(a);
+		StringGrow(a, _Size + _Count);
+		sbyte* ptr = StringPointer(a) + _Size;
+		for (uint i = 0; i < _Count; i++)
+		{
+			ptr[i] = _Ch;
+		}
+		return StringEos(a, _Size + _Count);
+	}
+
+	// compare at most _N0 characters of a from _Off with _Count characters
+	internal static unsafe int adj(std.ai* a, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+	{
+		uint num = StringSize(a) - _Off;
+		if (_N0 < num)
+		{
+			num = _N0;
+		}
+		int result = TraitsCompare(StringPointer(a) + _Off, _Ptr, (num < _Count) ? num : _Count);
+		if (result != 0)
+		{
+			return result;
+		}
+		return (num < _Count) ? -1 : ((num > _Count) ? 1 : 0);
+	}
+
+	// room for _Count characters
+	internal static unsafe void vz(std.bi* a, uint _Count)
+	{
+		*(void**)a = @new(_Count);
+	}
+
+	// room for _Count list nodes
+	internal static unsafe std.cw._Node* aap(uint _Count, int __unnamed001)
+	{
+		return (std.cw._Node*)@new(_Count * (uint)sizeof(std.cw._Node));
+	}
+
+	// room for _Count wide characters
+	internal static unsafe char* afw(uint _Count, int __unnamed001)
+	{
+		return (char*)@new(_Count * 2);
+	}
+
+	internal static unsafe std.fm* afb(std.fm* a, std.fm* _Right, uint _Roff, uint _Count)
+	{
+		throw new NotImplementedException();
+	}
+
+	internal static unsafe void afh(std.fy* a, uint _Count, int _Val, uint __unnamed001)
+	{
+		throw new NotImplementedException();
+	}
+
+	internal static unsafe std.cg* alq(std.cg* _Istr, std.ai* _Str, sbyte _Delim)
+	{
+		throw new NotImplementedException();
+	}
+
+	internal static unsafe void yb(std.ce* a)
+	{
+		throw new NotImplementedException();
+	}
+
+	internal static unsafe bool zh(std.ck* a)
+	{
+		throw new NotImplementedException();
+	}
+
+	internal static unsafe std.cq* aan(std.locale* _Loc)
+	{
+		throw new NotImplementedException();
+	}
+
+	internal static unsafe void ahr(std._Fac_node* a)
+	{
+		throw new NotImplementedException();
+	}
+}

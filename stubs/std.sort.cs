@@ -1,0 +1,211 @@
+// Stand-in for std::sort (Microsoft's <algorithm>) as the module instantiated it for BinaryBidness records:
+// aaw/aax the sort loop, abx/acb make a heap, aby/acc sort it, abz/acd insertion, aci/acq order three records.
+// The forms without a predicate order by NameLess (operator<), the others through PredicateGreater.
+internal partial class Module1
+{
+	// the order of one sort: _Left goes before _Right
+	internal static unsafe bool RecordBefore(std.bu* _Pred, BinaryBidness* _Left, BinaryBidness* _Right)
+	{
+		return (_Pred == null) ? NameLess(_Left, _Right) : PredicateGreater(_Pred, _Left, _Right);
+	}
+
+	internal static unsafe void RecordSwap(BinaryBidness* _Left, BinaryBidness* _Right)
+	{
+		BinaryBidness tmp = *_Left;
+		*_Left = *_Right;
+		*_Right = tmp;
+	}
+
+	internal static unsafe void aaw(BinaryBidness* _First, BinaryBidness* _Last, int _Ideal)
+	{
+		RecordsSort(_First, _Last, _Ideal, null);
+	}
+
+	internal static unsafe void aax(BinaryBidness* _First, BinaryBidness* _Last, int _Ideal, std.bu _Pred)
+	{
+		RecordsSort(_First, _Last, _Ideal, &_Pred);
+	}
+
+	// while the range is long and the ideal count lasts, split it around a median and sort the smaller side first
+	internal static unsafe void RecordsSort(BinaryBidness* _First, BinaryBidness* _Last, int _Ideal, std.bu* _Pred)
+	{
+		while (32 < _Last - _First && 0 < _Ideal)
+		{
+			std.cz _Mid = RecordsPartition(_First, _Last, _Pred);
+			BinaryBidness* _Low = *(BinaryBidness**)&_Mid;
+			BinaryBidness* _High = *(BinaryBidness**)((nint)(&_Mid) + 8);
+			_Ideal = _Ideal / 2 + _Ideal / 4;
+			if (_Low - _First < _Last - _High)
+			{
+				RecordsSort(_First, _Low, _Ideal, _Pred);
+				_First = _High;
+			}
+			else
+			{
+				RecordsSort(_High, _Last, _Ideal, _Pred);
+				_Last = _Low;
+			}
+		}
+		if (32 < _Last - _First)
+		{
+			if (_Pred == null)
+			{
+				SortRecordsBlock(_First, _Last);
+				SortRecordsPartial(_First, _Last);
+			}
+			else
+			{
+				SortRecordsBlock(_First, _Last, *_Pred);
+				SortRecordsPartial(_First, _Last, *_Pred);
+			}
+		}
+		else if (_Pred == null)
+		{
+			SortRecordsRange(_First, _Last);
+		}
+		else
+		{
+			SortRecordsRange(_First, _Last, *_Pred);
+		}
+	}
+
+	// the records before the median's, those equal to it, those after: the pair holds the ends of the middle part
+	internal static unsafe std.cz RecordsPartition(BinaryBidness* _First, BinaryBidness* _Last, std.bu* _Pred)
+	{
+		BinaryBidness* _Mid = _First + (_Last - _First) / 2;
+		if (_Pred == null)
+		{
+			RecordsMedian(_First, _Mid, _Last - 1);
+		}
+		else
+		{
+			RecordsMedian(_First, _Mid, _Last - 1, *_Pred);
+		}
+		BinaryBidness _Pivot = *_Mid;
+		BinaryBidness* _Low = _First;
+		BinaryBidness* _High = _Last;
+		BinaryBidness* ptr = _First;
+		while (ptr < _High)
+		{
+			if (RecordBefore(_Pred, ptr, &_Pivot))
+			{
+				RecordSwap(_Low++, ptr++);
+			}
+			else if (RecordBefore(_Pred, &_Pivot, ptr))
+			{
+				RecordSwap(ptr, --_High);
+			}
+			else
+			{
+				ptr++;
+			}
+		}
+		std.cz result;
+		RecordPairConstruct(&result, &_Low, &_High);
+		return result;
+	}
+
+	internal static unsafe void abx(BinaryBidness* _First, BinaryBidness* _Last, int __unnamed002, int __unnamed003)
+	{
+		RecordsMakeHeap(_First, _Last, null);
+	}
+
+	internal static unsafe void acb(BinaryBidness* _First, BinaryBidness* _Last, std.bu _Pred, int __unnamed003, int __unnamed004)
+	{
+		RecordsMakeHeap(_First, _Last, &_Pred);
+	}
+
+	internal static unsafe void aby(BinaryBidness* _First, BinaryBidness* _Last)
+	{
+		RecordsSortHeap(_First, _Last, null);
+	}
+
+	internal static unsafe void acc(BinaryBidness* _First, BinaryBidness* _Last, std.bu _Pred)
+	{
+		RecordsSortHeap(_First, _Last, &_Pred);
+	}
+
+	internal static unsafe void abz(BinaryBidness* _First, BinaryBidness* _Last, int __unnamed002)
+	{
+		RecordsInsertionSort(_First, _Last, null);
+	}
+
+	internal static unsafe void acd(BinaryBidness* _First, BinaryBidness* _Last, std.bu _Pred, int __unnamed003)
+	{
+		RecordsInsertionSort(_First, _Last, &_Pred);
+	}
+
+	internal static unsafe void aci(BinaryBidness* _First, BinaryBidness* _Mid, BinaryBidness* _Last)
+	{
+		RecordsOrderThree(_First, _Mid, _Last, null);
+	}
+
+	internal static unsafe void acq(BinaryBidness* _First, BinaryBidness* _Mid, BinaryBidness* _Last, std.bu _Pred)
+	{
+		RecordsOrderThree(_First, _Mid, _Last, &_Pred);
+	}
+
+	internal static unsafe void RecordsOrderThree(BinaryBidness* _First, BinaryBidness* _Mid, BinaryBidness* _Last, std.bu* _Pred)
+	{
+		if (RecordBefore(_Pred, _Mid, _First))
+		{
+			RecordSwap(_Mid, _First);
+		}
+		if (RecordBefore(_Pred, _Last, _Mid))
+		{
+			RecordSwap(_Last, _Mid);
+			if (RecordBefore(_Pred, _Mid, _First))
+			{
+				RecordSwap(_Mid, _First);
+			}
+		}
+	}
+
+	internal static unsafe void RecordsInsertionSort(BinaryBidness* _First, BinaryBidness* _Last, std.bu* _Pred)
+	{
+		for (BinaryBidness* ptr = _First + 1; ptr < _Last; ptr++)
+		{
+			BinaryBidness _Val = *ptr;
+			BinaryBidness* _Hole = ptr;
+			for (; _Hole > _First && RecordBefore(_Pred, &_Val, _Hole - 1); _Hole--)
+			{
+				*_Hole = *(_Hole - 1);
+			}
+			*_Hole = _Val;
+		}
+	}
+
+	// moves the record at _Hole down the heap of _Count records until no child goes after it
+	internal static unsafe void RecordsSiftDown(BinaryBidness* _First, long _Hole, long _Count, std.bu* _Pred)
+	{
+		for (long _Child; (_Child = 2 * _Hole + 1) < _Count; _Hole = _Child)
+		{
+			if (_Child + 1 < _Count && RecordBefore(_Pred, _First + _Child, _First + _Child + 1))
+			{
+				_Child++;
+			}
+			if (!RecordBefore(_Pred, _First + _Hole, _First + _Child))
+			{
+				return;
+			}
+			RecordSwap(_First + _Hole, _First + _Child);
+		}
+	}
+
+	internal static unsafe void RecordsMakeHeap(BinaryBidness* _First, BinaryBidness* _Last, std.bu* _Pred)
+	{
+		for (long _Hole = (_Last - _First) / 2 - 1; _Hole >= 0; _Hole--)
+		{
+			RecordsSiftDown(_First, _Hole, _Last - _First, _Pred);
+		}
+	}
+
+	internal static unsafe void RecordsSortHeap(BinaryBidness* _First, BinaryBidness* _Last, std.bu* _Pred)
+	{
+		for (long _Count = _Last - _First - 1; _Count > 0; _Count--)
+		{
+			RecordSwap(_First, _First + _Count);
+			RecordsSiftDown(_First, 0, _Count, _Pred);
+		}
+	}
+}
