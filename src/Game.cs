@@ -75,7 +75,7 @@ internal partial class Module1
 	internal static unsafe void ImageDraw(Image* a, int left, int top)
 	{
 		cl* pixels = *(cl**)((nint)a + 16);
-		for (int i = GetWidth(a) * GetHeight(a) - 1; i >= 0; i--)
+		for (int i = 0; i < GetWidth(a) * GetHeight(a); i++)
 		{
 			DrawPixel(pixels + i, left, top);
 		}
@@ -282,8 +282,8 @@ internal partial class Module1
 		LockWindowUpdate(null);
 	}
 
-	// the game: the player at the bottom middle, targets at random places in the upper part
-	internal static unsafe Sprite* PlayGame(std.cw* list, sbyte* name)
+	// the game's start: the player at the bottom middle, targets at random places in the upper part
+	internal static unsafe Sprite* GameStart(std.cw* list, sbyte* name)
 	{
 		srand((uint)_time64(null));
 		int width = Console.WindowWidth;
@@ -295,6 +295,12 @@ internal partial class Module1
 		{
 			ListPushBack(list, SpriteNew(OurIDs.Sprite, "<O>", 3, (ConsoleColor)(9 + i), rand() % Math.Max(width - 3, 1), rand() % Math.Max(height / 3, 1), 10 * (1 + rand() % 5)));
 		}
+		return player;
+	}
+
+	internal static unsafe Sprite* PlayGame(std.cw* list, sbyte* name)
+	{
+		Sprite* player = GameStart(list, name);
 		do
 		{
 			GameDraw(list, player);
