@@ -321,7 +321,6 @@ internal partial class Module1
 		std.cw list;
 		ListInit(&list);
 		Sprite* player = PlayGame(&list, (sbyte*)name);
-		Console.Clear();
 		HighScores(player);
 		ListDestroy(&list);
 		Marshal.FreeHGlobal(name);

@@ -3,10 +3,11 @@
 // The forms without a predicate order by NameLess (operator<), the others through PredicateGreater.
 internal partial class Module1
 {
-	// the order of one sort: _Left goes before _Right
-	internal static unsafe bool RecordBefore(std.bu* _Pred, BinaryBidness* _Left, BinaryBidness* _Right)
+	// the order of the forms with a predicate: through PredicateGreater
+	internal static unsafe bool RecordGreater(BinaryBidness* _Left, BinaryBidness* _Right)
 	{
-		return (_Pred == null) ? NameLess(_Left, _Right) : PredicateGreater(_Pred, _Left, _Right);
+		std.bu _Pred;
+		return PredicateGreater(&_Pred, _Left, _Right);
 	}
 
 	internal static unsafe void RecordSwap(BinaryBidness* _Left, BinaryBidness* _Right)
@@ -81,17 +82,18 @@ internal partial class Module1
 		{
 			RecordsMedian(_First, _Mid, _Last - 1, *_Pred);
 		}
+		delegate*<BinaryBidness*, BinaryBidness*, bool> _Before = (_Pred == null) ? &NameLess : &RecordGreater;
 		BinaryBidness _Pivot = *_Mid;
 		BinaryBidness* _Low = _First;
 		BinaryBidness* _High = _Last;
 		BinaryBidness* ptr = _First;
 		while (ptr < _High)
 		{
-			if (RecordBefore(_Pred, ptr, &_Pivot))
+			if (_Before(ptr, &_Pivot))
 			{
 				RecordSwap(_Low++, ptr++);
 			}
-			else if (RecordBefore(_Pred, &_Pivot, ptr))
+			else if (_Before(&_Pivot, ptr))
 			{
 				RecordSwap(ptr, --_High);
 			}
@@ -107,67 +109,67 @@ internal partial class Module1
 
 	internal static unsafe void abx(BinaryBidness* _First, BinaryBidness* _Last, int __unnamed002, int __unnamed003)
 	{
-		RecordsMakeHeap(_First, _Last, null);
+		RecordsMakeHeap(_First, _Last, &NameLess);
 	}
 
 	internal static unsafe void acb(BinaryBidness* _First, BinaryBidness* _Last, std.bu _Pred, int __unnamed003, int __unnamed004)
 	{
-		RecordsMakeHeap(_First, _Last, &_Pred);
+		RecordsMakeHeap(_First, _Last, &RecordGreater);
 	}
 
 	internal static unsafe void aby(BinaryBidness* _First, BinaryBidness* _Last)
 	{
-		RecordsSortHeap(_First, _Last, null);
+		RecordsSortHeap(_First, _Last, &NameLess);
 	}
 
 	internal static unsafe void acc(BinaryBidness* _First, BinaryBidness* _Last, std.bu _Pred)
 	{
-		RecordsSortHeap(_First, _Last, &_Pred);
+		RecordsSortHeap(_First, _Last, &RecordGreater);
 	}
 
 	internal static unsafe void abz(BinaryBidness* _First, BinaryBidness* _Last, int __unnamed002)
 	{
-		RecordsInsertionSort(_First, _Last, null);
+		RecordsInsertionSort(_First, _Last, &NameLess);
 	}
 
 	internal static unsafe void acd(BinaryBidness* _First, BinaryBidness* _Last, std.bu _Pred, int __unnamed003)
 	{
-		RecordsInsertionSort(_First, _Last, &_Pred);
+		RecordsInsertionSort(_First, _Last, &RecordGreater);
 	}
 
 	internal static unsafe void aci(BinaryBidness* _First, BinaryBidness* _Mid, BinaryBidness* _Last)
 	{
-		RecordsOrderThree(_First, _Mid, _Last, null);
+		RecordsOrderThree(_First, _Mid, _Last, &NameLess);
 	}
 
 	internal static unsafe void acq(BinaryBidness* _First, BinaryBidness* _Mid, BinaryBidness* _Last, std.bu _Pred)
 	{
-		RecordsOrderThree(_First, _Mid, _Last, &_Pred);
+		RecordsOrderThree(_First, _Mid, _Last, &RecordGreater);
 	}
 
-	internal static unsafe void RecordsOrderThree(BinaryBidness* _First, BinaryBidness* _Mid, BinaryBidness* _Last, std.bu* _Pred)
+	internal static unsafe void RecordsOrderThree(BinaryBidness* _First, BinaryBidness* _Mid, BinaryBidness* _Last, delegate*<BinaryBidness*, BinaryBidness*, bool> _Before)
 	{
-		if (RecordBefore(_Pred, _Mid, _First))
+		if (_Before(_Mid, _First))
 		{
 			RecordSwap(_Mid, _First);
 		}
-		if (RecordBefore(_Pred, _Last, _Mid))
+		if (_Before(_Last, _Mid))
 		{
 			RecordSwap(_Last, _Mid);
-			if (RecordBefore(_Pred, _Mid, _First))
+			if (_Before(_Mid, _First))
 			{
 				RecordSwap(_Mid, _First);
 			}
 		}
 	}
 
-	internal static unsafe void RecordsInsertionSort(BinaryBidness* _First, BinaryBidness* _Last, std.bu* _Pred)
+	internal static unsafe void RecordsInsertionSort(BinaryBidness* _First, BinaryBidness* _Last, delegate*<BinaryBidness*, BinaryBidness*, bool> _Before)
 	{
 		for (BinaryBidness* ptr = _First + 1; ptr < _Last; ptr++)
 		{
 			BinaryBidness _Val = *ptr;
 			BinaryBidness* _Hole = ptr;
-			for (; _Hole > _First && RecordBefore(_Pred, &_Val, _Hole - 1); _Hole--)
+			for (; _Hole > _First && _Before(&_Val, _Hole - 1); _Hole--)
 			{
 				*_Hole = *(_Hole - 1);
 			}
@@ -176,15 +178,15 @@ internal partial class Module1
 	}
 
 	// moves the record at _Hole down the heap of _Count records until no child goes after it
-	internal static unsafe void RecordsSiftDown(BinaryBidness* _First, long _Hole, long _Count, std.bu* _Pred)
+	internal static unsafe void RecordsSiftDown(BinaryBidness* _First, long _Hole, long _Count, delegate*<BinaryBidness*, BinaryBidness*, bool> _Before)
 	{
 		for (long _Child; (_Child = 2 * _Hole + 1) < _Count; _Hole = _Child)
 		{
-			if (_Child + 1 < _Count && RecordBefore(_Pred, _First + _Child, _First + _Child + 1))
+			if (_Child + 1 < _Count && _Before(_First + _Child, _First + _Child + 1))
 			{
 				_Child++;
 			}
-			if (!RecordBefore(_Pred, _First + _Hole, _First + _Child))
+			if (!_Before(_First + _Hole, _First + _Child))
 			{
 				return;
 			}
@@ -192,20 +194,20 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void RecordsMakeHeap(BinaryBidness* _First, BinaryBidness* _Last, std.bu* _Pred)
+	internal static unsafe void RecordsMakeHeap(BinaryBidness* _First, BinaryBidness* _Last, delegate*<BinaryBidness*, BinaryBidness*, bool> _Before)
 	{
 		for (long _Hole = (_Last - _First) / 2 - 1; _Hole >= 0; _Hole--)
 		{
-			RecordsSiftDown(_First, _Hole, _Last - _First, _Pred);
+			RecordsSiftDown(_First, _Hole, _Last - _First, _Before);
 		}
 	}
 
-	internal static unsafe void RecordsSortHeap(BinaryBidness* _First, BinaryBidness* _Last, std.bu* _Pred)
+	internal static unsafe void RecordsSortHeap(BinaryBidness* _First, BinaryBidness* _Last, delegate*<BinaryBidness*, BinaryBidness*, bool> _Before)
 	{
 		for (long _Count = _Last - _First - 1; _Count > 0; _Count--)
 		{
 			RecordSwap(_First, _First + _Count);
-			RecordsSiftDown(_First, 0, _Count, _Pred);
+			RecordsSiftDown(_First, 0, _Count, _Before);
 		}
 	}
 }

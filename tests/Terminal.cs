@@ -45,7 +45,7 @@ internal static unsafe class Terminal
 			{
 			}
 		}) { IsBackground = true }.Start();
-		Console.Write("");
+		Console.Clear();
 		Module1.GetAsyncKeyState(0);
 	}
 
