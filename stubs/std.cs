@@ -246,8 +246,7 @@ namespace std
 	{
 	}
 
-	// a facet node: next +0, facet +8
-	[StructLayout(LayoutKind.Sequential, Size = 16)]
+	// a facet node: next +0, facet +4, as the file writes it
 	internal struct _Fac_node
 	{
 	}
@@ -392,38 +391,145 @@ internal partial class Module1
 		return (char*)@new(_Count * 2);
 	}
 
+	// the wide characters of a wstring, in its own buffer or on the heap
+	internal static unsafe char* WideStringPointer(std.fm* a)
+	{
+		return (8u <= (uint)(*(int*)((nint)a + 20))) ? *(char**)a : (char*)a;
+	}
+
+	// assign at most _Count wide characters of _Right from _Roff
 	internal static unsafe std.fm* afb(std.fm* a, std.fm* _Right, uint _Roff, uint _Count)
 	{
-		throw new NotImplementedException();
+		uint num = WideStringSize(_Right) - _Roff;
+		if (_Count < num)
+		{
+			num = _Count;
+		}
+		if ((nint)a != (nint)_Right && (uint)(*(int*)((nint)a + 20)) < num)
+		{
+			WideStringTidy(a);
+			*(char**)a = WideAllocatorAllocate(null, (num | 7u) + 1);
+			*(int*)((nint)a + 20) = (int)(num | 7u);
+		}
+		WideTraitsMove(WideStringPointer(a), WideStringPointer(_Right) + _Roff, num);
+		WideStringEos(a, num);
+		return a;
 	}
 
+	// _Count copies of _Val; the size (+4) first, since a 64-bit pointer (+0) covers it
 	internal static unsafe void afh(std.fy* a, uint _Count, int _Val, uint __unnamed001)
 	{
-		throw new NotImplementedException();
+		int* ptr = (int*)@new(_Count * 4);
+		for (uint i = 0; i < _Count; i++)
+		{
+			ptr[i] = _Val;
+		}
+		*(int*)((nint)a + 4) = (int)_Count;
+		*(int**)a = ptr;
 	}
 
+	// getline: the characters up to the delimiter, which is taken and not kept
 	internal static unsafe std.cg* alq(std.cg* _Istr, std.ai* _Str, sbyte _Delim)
 	{
-		throw new NotImplementedException();
+		std.al* ios = (std.al*)((nint)_Istr + *(int*)(*(nint*)_Istr + 4));
+		int _State = 2;
+		if (IstreamPrefix(_Istr, true))
+		{
+			StringEos(_Str, 0u);
+			std.ak* buf = IosRdbuf(ios);
+			for (int c = StreamBufSgetc(buf); ; c = StreamBufSgetc(buf))
+			{
+				if (c == TraitsEof())
+				{
+					_State |= 1;
+					break;
+				}
+				StreamBufGbump(buf, 1);
+				_State &= ~2;
+				if (c == (byte)_Delim)
+				{
+					break;
+				}
+				StringAppendChar(_Str, (sbyte)c);
+			}
+		}
+		IosSetState(ios, _State, false);
+		return _Istr;
 	}
 
+	// the file stream's own part, before its ios: the file buffer, closed if it opened the file
 	internal static unsafe void yb(std.ce* a)
 	{
-		throw new NotImplementedException();
+		std.ck* buf = (std.ck*)((nint)a - 88);
+		if (FileBufIsOpen(buf))
+		{
+			FileBufResetBack(buf);
+		}
+		if (*(sbyte*)((nint)buf + 80) != 0)
+		{
+			FileBufClose(buf);
+		}
+		StreamBufDestroy((std.ak*)buf);
 	}
 
+	// the conversion's homing sequence written, once something was written
 	internal static unsafe bool zh(std.ck* a)
 	{
-		throw new NotImplementedException();
+		std.cq* cvt = *(std.cq**)((nint)a + 68);
+		if (cvt == null || *(sbyte*)((nint)a + 73) == 0)
+		{
+			return true;
+		}
+		sbyte* buf = stackalloc sbyte[32];
+		sbyte* next = buf;
+		int result = CodecvtUnshift(cvt, (int*)((nint)a + 76), buf, buf + 32, &next);
+		if (result == 2)
+		{
+			return false;
+		}
+		uint count = (uint)(next - buf);
+		if (count != 0 && fwrite(buf, 1u, count, *(_iobuf**)((nint)a + 84)) != count)
+		{
+			return false;
+		}
+		*(sbyte*)((nint)a + 73) = 0;
+		return true;
 	}
+
+	// the codecvt facet, made once for the first locale that asks and registered for release at exit
+	internal static unsafe std.locale.facet* codecvtFacet;
 
 	internal static unsafe std.cq* aan(std.locale* _Loc)
 	{
-		throw new NotImplementedException();
+		LockitAcquire(0);
+		try
+		{
+			if (codecvtFacet == null)
+			{
+				std.locale.facet* facet = null;
+				if (FacetGetCategory(&facet, _Loc) == uint.MaxValue)
+				{
+					throw new InvalidCastException("bad cast");
+				}
+				FacetIncref(facet);
+				RegisterFacet(facet);
+				codecvtFacet = facet;
+			}
+			return (std.cq*)codecvtFacet;
+		}
+		finally
+		{
+			LockitRelease(0);
+		}
 	}
 
+	// a facet node's end: its facet released, and freed once nothing holds it
 	internal static unsafe void ahr(std._Fac_node* a)
 	{
-		throw new NotImplementedException();
+		std.locale.facet* facet = FacetDecref(*(std.locale.facet**)((nint)a + 4));
+		if (facet != null)
+		{
+			delete(facet);
+		}
 	}
 }
