@@ -137,7 +137,7 @@ internal partial class Module1
 	internal static unsafe void ListRemove(std.cw* list, Sprite* sprite)
 	{
 		std.ca it, end;
-		ConstIteratorConstruct(&end, *(std.cw._Node**)list, (std.cv*)list);
+		ListEnd(list, &end);
 		for (ListBegin(list, &it); ConstIteratorNotEqual(&it, &end); ListNext(&it))
 		{
 			if (*ConstIteratorDereference(&it) == sprite)
@@ -152,6 +152,11 @@ internal partial class Module1
 	internal static unsafe void ListBegin(std.cw* list, std.ca* it)
 	{
 		ConstIteratorConstruct(it, *NodeNext(*(std.cw._Node**)list), (std.cv*)list);
+	}
+
+	internal static unsafe void ListEnd(std.cw* list, std.ca* it)
+	{
+		ConstIteratorConstruct(it, *(std.cw._Node**)list, (std.cv*)list);
 	}
 
 	internal static unsafe void ListNext(std.ca* it)
@@ -204,7 +209,7 @@ internal partial class Module1
 	internal static unsafe void MoveMissiles(std.cw* list, Sprite* player)
 	{
 		std.ca it, end;
-		ConstIteratorConstruct(&end, *(std.cw._Node**)list, (std.cv*)list);
+		ListEnd(list, &end);
 		ListBegin(list, &it);
 		while (ConstIteratorNotEqual(&it, &end))
 		{
@@ -216,11 +221,10 @@ internal partial class Module1
 			}
 			int left = GetLeft(missile);
 			int top = GetTop(missile) - 1;
-			Sprite* target = null;
 			if (!IsOutOfBounds(missile, left, top))
 			{
 				SetTop(missile, top);
-				target = FindTarget(list, player, missile);
+				Sprite* target = FindTarget(list, player, missile);
 				if (target == null)
 				{
 					ListNext(&it);
@@ -231,14 +235,14 @@ internal partial class Module1
 			}
 			std.cj where;
 			ListErase(list, IteratorFromConst((std.ci*)&it, &where));
-			*(std.cw._Node**)&it = *(std.cw._Node**)&where;
+			ConstIteratorConstruct(&it, *(std.cw._Node**)&where, (std.cv*)list);
 		}
 	}
 
 	internal static unsafe Sprite* FindTarget(std.cw* list, Sprite* player, Sprite* missile)
 	{
 		std.ca it, end;
-		ConstIteratorConstruct(&end, *(std.cw._Node**)list, (std.cv*)list);
+		ListEnd(list, &end);
 		for (ListBegin(list, &it); ConstIteratorNotEqual(&it, &end); ListNext(&it))
 		{
 			Sprite* target = *ConstIteratorDereference(&it);
@@ -271,7 +275,7 @@ internal partial class Module1
 		LockWindowUpdate(GetConsoleWindow());
 		Console.Clear();
 		std.ca it, end;
-		ConstIteratorConstruct(&end, *(std.cw._Node**)list, (std.cv*)list);
+		ListEnd(list, &end);
 		for (ListBegin(list, &it); ConstIteratorNotEqual(&it, &end); ListNext(&it))
 		{
 			Sprite* sprite = *ConstIteratorDereference(&it);

@@ -96,7 +96,7 @@ public unsafe class GameTests
 
 		List<double> scores = new List<double>();
 		std.ca it, end;
-		ConstIteratorConstruct(&end, *(std.cw._Node**)&list, (std.cv*)&list);
+		ListEnd(&list, &end);
 		for (ListBegin(&list, &it); ConstIteratorNotEqual(&it, &end); ListNext(&it))
 		{
 			scores.Add(GetScore(*ConstIteratorDereference(&it)));
