@@ -45,6 +45,8 @@ internal static unsafe class Terminal
 			{
 			}
 		}) { IsBackground = true }.Start();
+		// Mono's console driver starts here, before any key is typed, since it takes what input is waiting when it
+		// starts; then the key stand-in turns the terminal's echo and lines off, as in the game
 		Console.Clear();
 		Module1.GetAsyncKeyState(0);
 	}
