@@ -267,7 +267,16 @@ internal partial class Module1
 			ListPushBack(list, SpriteNew(OurIDs.Missile, "|", 1, ConsoleColor.Yellow, GetLeft(player) + GetWidth((Image*)player) / 2, GetTop(player) - 1, 0.0));
 		}
 		MoveMissiles(list, player);
-		return *(long*)((nint)list + 8) > 1;
+		std.ca it, end;
+		ListEnd(list, &end);
+		for (ListBegin(list, &it); ConstIteratorNotEqual(&it, &end); ListNext(&it))
+		{
+			if (*ConstIteratorDereference(&it) != player && GetID((Image*)*ConstIteratorDereference(&it)) == OurIDs.Sprite)
+			{
+				return true;
+			}
+		}
+		return false;
 	}
 
 	internal static unsafe void GameDraw(std.cw* list, Sprite* player)

@@ -1345,8 +1345,8 @@ internal partial class Module1
 	{
 		if ((nint)StreamBufEback((std.ak*)a) == (nint)a + 72)
 		{
-			sbyte* num = *(sbyte**)((nint)a + 64);
-			StreamBufSetg((std.ak*)a, *(sbyte**)((nint)a + 60), num, num);
+			sbyte* num = *(sbyte**)((nint)a + 60);
+			StreamBufSetg((std.ak*)a, num, num, *(sbyte**)((nint)a + 64));
 		}
 	}
 
@@ -2761,7 +2761,7 @@ internal partial class Module1
 						}
 						catch (OutOfMemoryException)
 						{
-							IntPtr ptr5 = new IntPtr(*__pexit_list_size * 4 + 8);
+							IntPtr ptr5 = new IntPtr(*__pexit_list_size * 4 + 16);
 							IntPtr ptr6 = new IntPtr(ptr);
 							IntPtr intPtr = Marshal.ReAllocHGlobal(ptr6, ptr5);
 							ptr2 = (void**)((nint)intPtr.ToPointer() - (nint)ptr + (nint)ptr2);

@@ -57,6 +57,11 @@ internal partial class Module1
 		BinaryBidness* last = records + count;
 		RecordsInsertionSort(records, last, &SortByScore);
 		ScoresList(records, count, "by score");
+		// the Escape that ended the game, let go before the table listens
+		while (KeyPressed(VK_ESCAPE))
+		{
+			Sleep(50u);
+		}
 		while (!KeyPressed(VK_ESCAPE))
 		{
 			if (KeyPressed('T'))

@@ -65,8 +65,15 @@ public unsafe class ScoresTests
 		{
 			Sprite* ada = SpriteNew(OurIDs.Sprite, "/A\\", 3, ConsoleColor.Green, 0, 0, 50.0);
 			SetName(ada, Terminal.Ansi("Ada"));
+			// the Escape that ended the game leaves the table up until the next one
 			Terminal.Type("\x1b");
-			Assert.Equal(new[] { "Ada" }, Listings(() => HighScores(ada)));
+			new System.Threading.Thread(() =>
+			{
+				System.Threading.Thread.Sleep(500);
+				Terminal.Type("T");
+				Terminal.Type("\x1b");
+			}).Start();
+			Assert.Equal(new[] { "Ada", "Ada" }, Listings(() => HighScores(ada)));
 			Assert.Equal(32, new FileInfo(ScoresFile).Length);
 
 			Sprite* bart = SpriteNew(OurIDs.Sprite, "/A\\", 3, ConsoleColor.Green, 0, 0, 30.0);
