@@ -271,7 +271,8 @@ internal partial class Module1
 		ListEnd(list, &end);
 		for (ListBegin(list, &it); ConstIteratorNotEqual(&it, &end); ListNext(&it))
 		{
-			if (*ConstIteratorDereference(&it) != player && GetID((Image*)*ConstIteratorDereference(&it)) == OurIDs.Sprite)
+			Sprite* target = *ConstIteratorDereference(&it);
+			if (target != player && GetID((Image*)target) == OurIDs.Sprite)
 			{
 				return true;
 			}
