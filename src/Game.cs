@@ -239,6 +239,12 @@ internal partial class Module1
 		}
 	}
 
+	// a target: any sprite of the list but the player and the missiles
+	internal static unsafe bool IsTarget(Sprite* sprite, Sprite* player)
+	{
+		return sprite != player && GetID((Image*)sprite) == OurIDs.Sprite;
+	}
+
 	internal static unsafe Sprite* FindTarget(std.cw* list, Sprite* player, Sprite* missile)
 	{
 		std.ca it, end;
@@ -246,7 +252,7 @@ internal partial class Module1
 		for (ListBegin(list, &it); ConstIteratorNotEqual(&it, &end); ListNext(&it))
 		{
 			Sprite* target = *ConstIteratorDereference(&it);
-			if (target != player && GetID((Image*)target) == OurIDs.Sprite && Collides(target, GetLeft(missile), GetTop(missile), GetWidth((Image*)missile), GetHeight((Image*)missile)))
+			if (IsTarget(target, player) && Collides(target, GetLeft(missile), GetTop(missile), GetWidth((Image*)missile), GetHeight((Image*)missile)))
 			{
 				return target;
 			}
@@ -272,7 +278,7 @@ internal partial class Module1
 		for (ListBegin(list, &it); ConstIteratorNotEqual(&it, &end); ListNext(&it))
 		{
 			Sprite* target = *ConstIteratorDereference(&it);
-			if (target != player && GetID((Image*)target) == OurIDs.Sprite)
+			if (IsTarget(target, player))
 			{
 				return true;
 			}
