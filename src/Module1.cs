@@ -690,7 +690,7 @@ internal partial class Module1
 			while (*ptr != 0);
 		}
 		int _Count = (int)((nint)ptr - (nint)_Ptr);
-		return up(a, _Ptr, (uint)_Count);
+		return StringAssign(a, _Ptr, (uint)_Count);
 	}
 
 	internal static int TraitsEof()
@@ -799,7 +799,7 @@ internal partial class Module1
 			while (*ptr != 0);
 		}
 		int _Count = (int)((nint)ptr - (nint)_Ptr);
-		return up(a, _Ptr, (uint)_Count);
+		return StringAssign(a, _Ptr, (uint)_Count);
 	}
 
 	internal static unsafe uint StringSize(std.ai* a)
@@ -865,7 +865,7 @@ internal partial class Module1
 	{
 		*(int*)((nint)a + 4) = 0;
 		*(int*)a = 0;
-		vz(a, _Count);
+		CharBufferAllocate(a, _Count);
 		return a;
 	}
 
@@ -1038,7 +1038,7 @@ internal partial class Module1
 	internal static unsafe void FileStreamDestroy(std.ce* a)
 	{
 		std.ce* ptr = (std.ce*)((nint)a + 80);
-		yb(ptr);
+		FileStreamDestroyBuffer(ptr);
 		IosDestroy((std.al*)ptr);
 	}
 
@@ -1054,7 +1054,7 @@ internal partial class Module1
 			while (*ptr != 0);
 		}
 		int _Count = (int)((nint)ptr - (nint)_Ptr);
-		return wv(a, _Ptr, (uint)_Count);
+		return StringAppend(a, _Ptr, (uint)_Count);
 	}
 
 	internal static unsafe uint StringLength(std.ai* a)
@@ -1160,7 +1160,7 @@ internal partial class Module1
 
 	internal static unsafe void FileBufImbue(std.ck* a, std.locale* _Loc)
 	{
-		std.cq* ptr = aan(_Loc);
+		std.cq* ptr = UseCodecvt(_Loc);
 		if (CodecvtAlwaysNoconv((std.codecvt_base*)ptr))
 		{
 			*(int*)((nint)a + 68) = 0;
@@ -1295,7 +1295,7 @@ internal partial class Module1
 		}
 		else
 		{
-			if (!zh(a))
+			if (!FileBufEndWrite(a))
 			{
 				result = null;
 			}
@@ -1308,7 +1308,7 @@ internal partial class Module1
 		*(sbyte*)((nint)a + 73) = 0;
 		StreamBufInit((std.ak*)a);
 		*(int*)((nint)a + 84) = 0;
-		*(int*)((nint)a + 76) = oi;
+		*(int*)((nint)a + 76) = initialConversionState;
 		*(int*)((nint)a + 68) = 0;
 		return result;
 	}
@@ -1326,7 +1326,7 @@ internal partial class Module1
 			StreamBufInit((std.ak*)a, ptr, (sbyte**)_File, (int*)ptr2, ptr, (sbyte**)_File, (int*)ptr2);
 		}
 		*(_iobuf**)((nint)a + 84) = _File;
-		*(int*)((nint)a + 76) = oi;
+		*(int*)((nint)a + 76) = initialConversionState;
 		*(int*)((nint)a + 68) = 0;
 	}
 
@@ -1409,7 +1409,7 @@ internal partial class Module1
 		*(int*)((nint)a + 20) = 15;
 		*(int*)((nint)a + 16) = 0;
 		*(sbyte*)a = 0;
-		up(a, _Ptr, _Count);
+		StringAssign(a, _Ptr, _Count);
 		return a;
 	}
 
@@ -1430,7 +1430,7 @@ internal partial class Module1
 
 	internal static unsafe std.cw._Node* NodeAllocate(std.cx* a, uint _Count)
 	{
-		return aap(_Count, 0);
+		return NodeAllocate(_Count, 0);
 	}
 
 	internal static unsafe std.ca* ConstIteratorConstruct(std.ca* a, std.cw._Node* _Pnode, std.cv* _Plist)
@@ -1469,17 +1469,17 @@ internal partial class Module1
 
 	internal static unsafe std.cg* ReadLine(std.cg* _Istr, std.ai* _Str, sbyte _Delim)
 	{
-		return alq(_Istr, _Str, _Delim);
+		return GetLine(_Istr, _Str, _Delim);
 	}
 
 	internal static unsafe void SortRecords(BinaryBidness* _First, BinaryBidness* _Last)
 	{
-		aaw(_First, _Last, (int)((nint)_Last - (nint)_First >> 5));
+		RecordsSort(_First, _Last, (int)((nint)_Last - (nint)_First >> 5));
 	}
 
 	internal static unsafe void SortRecords(BinaryBidness* _First, BinaryBidness* _Last, std.bu _Pred)
 	{
-		aax(_First, _Last, (int)((nint)_Last - (nint)_First >> 5), _Pred);
+		RecordsSort(_First, _Last, (int)((nint)_Last - (nint)_First >> 5), _Pred);
 	}
 
 	internal static unsafe cl* PixelConstruct(cl* a, sbyte oX, sbyte oY, ConsoleColor fg, ConsoleColor bg, [MarshalAs(UnmanagedType.U2)] char sym)
@@ -1516,7 +1516,7 @@ internal partial class Module1
 		{
 			ptr = (sbyte*)_Right;
 		}
-		if ((byte)((adj(_Left, 0u, (uint)(*(int*)((nint)_Left + 16)), ptr, _Size) != 0) ? 1u : 0u) != 0)
+		if ((byte)((StringCompare(_Left, 0u, (uint)(*(int*)((nint)_Left + 16)), ptr, _Size) != 0) ? 1u : 0u) != 0)
 		{
 			return true;
 		}
@@ -1574,7 +1574,7 @@ internal partial class Module1
 		{
 			ptr = (sbyte*)_Right;
 		}
-		return (byte)((adj(_Left, 0u, (uint)(*(int*)((nint)_Left + 16)), ptr, _Size) == 0) ? 1u : 0u) != 0;
+		return (byte)((StringCompare(_Left, 0u, (uint)(*(int*)((nint)_Left + 16)), ptr, _Size) == 0) ? 1u : 0u) != 0;
 	}
 
 	internal static unsafe void NodeDestroyValue(std.cw._Node* _Ptr)
@@ -1585,36 +1585,36 @@ internal partial class Module1
 	{
 		if (32 < ((nint)_Last - (nint)_First & -32))
 		{
-			abx(_First, _Last, 0, 0);
+			RecordsMakeHeap(_First, _Last, 0, 0);
 		}
 	}
 
 	internal static unsafe void SortRecordsPartial(BinaryBidness* _First, BinaryBidness* _Last)
 	{
-		aby(_First, _Last);
+		RecordsSortHeap(_First, _Last);
 	}
 
 	internal static unsafe void SortRecordsRange(BinaryBidness* _First, BinaryBidness* _Last)
 	{
-		abz(_First, _Last, 0);
+		RecordsInsertionSort(_First, _Last, 0);
 	}
 
 	internal static unsafe void SortRecordsBlock(BinaryBidness* _First, BinaryBidness* _Last, std.bu _Pred)
 	{
 		if (32 < ((nint)_Last - (nint)_First & -32))
 		{
-			acb(_First, _Last, _Pred, 0, 0);
+			RecordsMakeHeap(_First, _Last, _Pred, 0, 0);
 		}
 	}
 
 	internal static unsafe void SortRecordsPartial(BinaryBidness* _First, BinaryBidness* _Last, std.bu _Pred)
 	{
-		acc(_First, _Last, _Pred);
+		RecordsSortHeap(_First, _Last, _Pred);
 	}
 
 	internal static unsafe void SortRecordsRange(BinaryBidness* _First, BinaryBidness* _Last, std.bu _Pred)
 	{
-		acd(_First, _Last, _Pred, 0);
+		RecordsInsertionSort(_First, _Last, _Pred, 0);
 	}
 
 	internal static unsafe Sprite** ForwardSpriteValue(Sprite** _Val)
@@ -1682,15 +1682,15 @@ internal partial class Module1
 			uint num2 = (uint)((num + 1) / 8);
 			int num3 = (int)num2 * 64;
 			int num4 = (int)num2 * 32;
-			aci(_First, (BinaryBidness*)((nint)_First + num4), (BinaryBidness*)(num3 + (nint)_First));
-			aci((BinaryBidness*)((nint)_Mid - num4), _Mid, (BinaryBidness*)(num4 + (nint)_Mid));
+			RecordsOrderThree(_First, (BinaryBidness*)((nint)_First + num4), (BinaryBidness*)(num3 + (nint)_First));
+			RecordsOrderThree((BinaryBidness*)((nint)_Mid - num4), _Mid, (BinaryBidness*)(num4 + (nint)_Mid));
 			BinaryBidness* ptr = (BinaryBidness*)((nint)_Last - num4);
-			aci((BinaryBidness*)((nint)_Last - num3), ptr, _Last);
-			aci((BinaryBidness*)((nint)_First + num4), _Mid, ptr);
+			RecordsOrderThree((BinaryBidness*)((nint)_Last - num3), ptr, _Last);
+			RecordsOrderThree((BinaryBidness*)((nint)_First + num4), _Mid, ptr);
 		}
 		else
 		{
-			aci(_First, _Mid, _Last);
+			RecordsOrderThree(_First, _Mid, _Last);
 		}
 	}
 
@@ -1719,15 +1719,15 @@ internal partial class Module1
 			uint num2 = (uint)((num + 1) / 8);
 			int num3 = (int)num2 * 64;
 			int num4 = (int)num2 * 32;
-			acq(_First, (BinaryBidness*)((nint)_First + num4), (BinaryBidness*)(num3 + (nint)_First), _Pred);
-			acq((BinaryBidness*)((nint)_Mid - num4), _Mid, (BinaryBidness*)(num4 + (nint)_Mid), _Pred);
+			RecordsOrderThree(_First, (BinaryBidness*)((nint)_First + num4), (BinaryBidness*)(num3 + (nint)_First), _Pred);
+			RecordsOrderThree((BinaryBidness*)((nint)_Mid - num4), _Mid, (BinaryBidness*)(num4 + (nint)_Mid), _Pred);
 			BinaryBidness* ptr = (BinaryBidness*)((nint)_Last - num4);
-			acq((BinaryBidness*)((nint)_Last - num3), ptr, _Last, _Pred);
-			acq((BinaryBidness*)((nint)_First + num4), _Mid, ptr, _Pred);
+			RecordsOrderThree((BinaryBidness*)((nint)_Last - num3), ptr, _Last, _Pred);
+			RecordsOrderThree((BinaryBidness*)((nint)_First + num4), _Mid, ptr, _Pred);
 		}
 		else
 		{
-			acq(_First, _Mid, _Last, _Pred);
+			RecordsOrderThree(_First, _Mid, _Last, _Pred);
 		}
 	}
 
@@ -1809,12 +1809,12 @@ internal partial class Module1
 		{
 			ptr = (sbyte*)_Right;
 		}
-		return adj(a, 0u, (uint)(*(int*)((nint)a + 16)), ptr, _Size);
+		return StringCompare(a, 0u, (uint)(*(int*)((nint)a + 16)), ptr, _Size);
 	}
 
 	internal static unsafe std.ai* StringAppendChar(std.ai* a, sbyte _Ch)
 	{
-		return wv(a, 1u, _Ch);
+		return StringAppend(a, 1u, _Ch);
 	}
 
 	internal static unsafe std.ay* AllocatorForward(std.ay* _Arg)
@@ -1841,12 +1841,12 @@ internal partial class Module1
 
 	internal static unsafe std.ai* StringCopyFrom(std.ai* a, std.ai* _Right)
 	{
-		return up(a, _Right, 0u, uint.MaxValue);
+		return StringAssign(a, _Right, 0u, uint.MaxValue);
 	}
 
 	internal static unsafe std.ai* StringAssign(std.ai* a, std.ai* _Right)
 	{
-		return up(a, _Right, 0u, uint.MaxValue);
+		return StringAssign(a, _Right, 0u, uint.MaxValue);
 	}
 
 	internal static unsafe std.ai* StringMoveAssign(std.ai* a, std.ai* _Right)
@@ -1927,7 +1927,7 @@ internal partial class Module1
 		*(int*)((nint)a + 20) = 15;
 		*(int*)((nint)a + 16) = 0;
 		*(sbyte*)a = 0;
-		up(a, _Count, _Ch);
+		StringAssign(a, _Count, _Ch);
 		return a;
 	}
 
@@ -1977,7 +1977,7 @@ internal partial class Module1
 			while (*ptr != 0);
 		}
 		int _Count = (int)((nint)ptr - (nint)name);
-		up((std.ai*)((nint)a + 44), name, (uint)_Count);
+		StringAssign((std.ai*)((nint)a + 44), name, (uint)_Count);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -2037,7 +2037,7 @@ internal partial class Module1
 			while (*ptr != 0);
 		}
 		int _Count = (int)((nint)ptr - (nint)_Ptr);
-		up(a, _Ptr, (uint)_Count);
+		StringAssign(a, _Ptr, (uint)_Count);
 		return a;
 	}
 
@@ -2083,7 +2083,7 @@ internal partial class Module1
 		*(int*)((nint)a + 20) = 7;
 		*(int*)((nint)a + 16) = 0;
 		*(short*)a = 0;
-		afb(a, _Right, 0u, uint.MaxValue);
+		WideStringAssign(a, _Right, 0u, uint.MaxValue);
 		return a;
 	}
 
@@ -2108,7 +2108,7 @@ internal partial class Module1
 	{
 		*(int*)((nint)a + 4) = 0;
 		*(int*)a = 0;
-		afh(a, (uint)(*(int*)((nint)_Right + 4)), *(int*)_Right, 1u);
+		BufferFill(a, (uint)(*(int*)((nint)_Right + 4)), *(int*)_Right, 1u);
 		return a;
 	}
 
@@ -2173,7 +2173,7 @@ internal partial class Module1
 
 	internal static unsafe char* WideAllocatorAllocate(std.fz* a, uint _Count)
 	{
-		return afw(_Count, 0);
+		return WideAllocatorAllocate(_Count, 0);
 	}
 
 	internal static unsafe uint WideAllocatorMaxSize(std.fz* a)
@@ -2300,13 +2300,13 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool NeedsInitialization()
 	{
-		return (byte)(((agk() && !sg) || (agl() && !si && __native_startup_state == __enative_startup_state.__uninitialized)) ? 1u : 0u) != 0;
+		return (byte)(((HasPerProcessInitialization() && !perProcessInitialized) || (HasNativeInitialization() && !nativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized)) ? 1u : 0u) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool GetInitializedFlag()
 	{
-		return sh;
+		return defaultDomainInitialized;
 	}
 
 	internal static void ResetDomainInitialized()
@@ -2348,7 +2348,7 @@ internal partial class Module1
 	internal static unsafe void InitializeDefaultDomain(d.LanguageSupport* a)
 	{
 		HandleSetTarget((hq*)a, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		ago();
+		InitializeDefaultDomainParts();
 	}
 
 	[SecurityCritical]
@@ -2370,14 +2370,14 @@ internal partial class Module1
 	internal static unsafe int OnProcessExit(void* cookie)
 	{
 		_exit_callback();
-		sg = false;
-		if (sr)
+		perProcessInitialized = false;
+		if (nativeStartedHere)
 		{
 			_cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			sr = false;
+			nativeStartedHere = false;
 		}
-		si = false;
+		nativeInitialized = false;
 		return 0;
 	}
 
@@ -2388,11 +2388,11 @@ internal partial class Module1
 	{
 		if (domainInitialized != 0 && Interlocked.Exchange(ref unloadStarted, 1) == 0)
 		{
-			bool flag = Interlocked.Decrement(ref sj) == 0;
+			bool flag = Interlocked.Decrement(ref domainCount) == 0;
 			_app_exit_callback();
 			if (flag)
 			{
-				ahf();
+				UninitializeDefaultDomain();
 			}
 		}
 	}
@@ -2404,11 +2404,11 @@ internal partial class Module1
 	{
 		try
 		{
-			bool flag = Interlocked.Decrement(ref sj) == 0;
+			bool flag = Interlocked.Decrement(ref domainCount) == 0;
 			RunAppExitCallbacks();
 			if (flag)
 			{
-				ahf();
+				UninitializeDefaultDomain();
 			}
 		}
 		catch (Exception nestedException)
@@ -2450,10 +2450,10 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref sj);
+				Interlocked.Increment(ref domainCount);
 				flag = true;
 			}
-			ahc(a);
+			LanguageSupportInitialize(a);
 		}
 		catch (Exception innerException)
 		{
@@ -2533,10 +2533,10 @@ internal partial class Module1
 				LockitAcquire(num);
 				flag = true;
 			}
-			while (sx != null)
+			while (facNodeHead != null)
 			{
-				std._Fac_node* ptr = sx;
-				sx = *(std._Fac_node**)sx;
+				std._Fac_node* ptr = facNodeHead;
+				facNodeHead = *(std._Fac_node**)facNodeHead;
 				FacNodeDestroy(ptr, 1u);
 			}
 		}
@@ -2551,7 +2551,7 @@ internal partial class Module1
 
 	internal static unsafe void* FacNodeDestroy(std._Fac_node* a, uint _Flags)
 	{
-		ahr(a);
+		FacNodeReleaseFacet(a);
 		if ((_Flags & 1) != 0)
 		{
 			delete(a);
@@ -2583,7 +2583,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				*(std._Fac_node**)ptr = sx;
+				*(std._Fac_node**)ptr = facNodeHead;
 				*(std.locale.facet**)((nint)ptr + 4) = a;
 				node = ptr;
 				flag = true;
@@ -2601,7 +2601,7 @@ internal partial class Module1
 				delete(ptr);
 			}
 		}
-		sx = node;
+		facNodeHead = node;
 	}
 
 	[SecurityCritical]
@@ -2622,7 +2622,7 @@ internal partial class Module1
 	internal static unsafe void SetLockObject(object value)
 	{
 		lockHandle = null;
-		aia(value);
+		LockHandleSetTarget(value);
 	}
 
 	[SecuritySafeCritical]
@@ -2630,7 +2630,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool HasLock()
 	{
-		return (byte)((aib() != null) ? 1u : 0u) != 0;
+		return (byte)((LockHandleGetTarget() != null) ? 1u : 0u) != 0;
 	}
 
 	[SecurityCritical]
@@ -2640,7 +2640,7 @@ internal partial class Module1
 		if (!HasLock())
 		{
 			lockHandle = null;
-			aia(new object());
+			LockHandleSetTarget(new object());
 			lockCount = 0;
 		}
 		lockCount++;
@@ -2653,7 +2653,7 @@ internal partial class Module1
 		lockCount--;
 		if (lockCount == 0)
 		{
-			aic();
+			LockHandleFree();
 		}
 	}
 
@@ -2661,14 +2661,14 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static void EnterLock()
 	{
-		Monitor.Enter(aib());
+		Monitor.Enter(LockHandleGetTarget());
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal static void ExitLock()
 	{
-		Monitor.Exit(aib());
+		Monitor.Exit(LockHandleGetTarget());
 	}
 
 	[DebuggerStepThrough]
@@ -2679,7 +2679,7 @@ internal partial class Module1
 		bool result = false;
 		if (HasLock())
 		{
-			Monitor.Enter(aib());
+			Monitor.Enter(LockHandleGetTarget());
 			result = true;
 		}
 		return result;
@@ -2693,7 +2693,7 @@ internal partial class Module1
 		bool result = false;
 		if (HasLock())
 		{
-			Monitor.Exit(aib());
+			Monitor.Exit(LockHandleGetTarget());
 			result = true;
 		}
 		return result;
@@ -2715,7 +2715,7 @@ internal partial class Module1
 		lockCount--;
 		if (lockCount == 0)
 		{
-			aic();
+			LockHandleFree();
 		}
 	}
 
@@ -2797,9 +2797,9 @@ internal partial class Module1
 		if (InitializeLock() == result)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			sz = (void**)EncodePointer(intPtr.ToPointer());
-			ta = sz;
-			sy = 32u;
+			__onexitbegin_m = (void**)EncodePointer(intPtr.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32u;
 			result2 = 1;
 		}
 		return result2;

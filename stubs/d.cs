@@ -1,6 +1,6 @@
 // Stand-in for the C++/CLI start-up support that the compiler linked into the module (namespace <CrtImplementationDetails>,
 // written `d` by the decompiler): the phases of a module's load, its exceptions, its uninitializer, and the
-// start-up members of Module1 that Module1 calls (ahc, ago, agk, agl, ahf, the exit lists, the lock handle).
+// start-up members of Module1 that Module1 calls (the load phases, the default domain's initialization, the exit lists, the lock handle).
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -87,24 +87,24 @@ namespace d
 
 internal partial class Module1
 {
-	// the default domain's flags: per-process part initialized, initialized, native part initialized, native start-up done here
-	internal static bool sg;
+	// the default domain's flags
+	internal static bool perProcessInitialized;
 
-	internal static bool sh;
+	internal static bool defaultDomainInitialized;
 
-	internal static bool si;
+	internal static bool nativeInitialized;
 
-	internal static bool sr;
+	internal static bool nativeStartedHere;
 
 	// how many domains have the module loaded
-	internal static int sj;
+	internal static int domainCount;
 
 	// the per-process exit list: its size, begin and end (encoded)
-	internal static uint sy;
+	internal static uint __exit_list_size;
 
-	internal static unsafe void** sz;
+	internal static unsafe void** __onexitbegin_m;
 
-	internal static unsafe void** ta;
+	internal static unsafe void** __onexitend_m;
 
 	internal static uint __native_dllmain_reason = uint.MaxValue;
 
@@ -112,8 +112,8 @@ internal partial class Module1
 
 	internal static __enative_startup_state __native_startup_state;
 
-	// InitializeModule: the phases of the module's load, each recorded in its state
-	internal static unsafe void ahc(d.LanguageSupport* a)
+	// the phases of the module's load, each recorded in its state
+	internal static unsafe void LanguageSupportInitialize(d.LanguageSupport* a)
 	{
 		if (NeedsInitialization())
 		{
@@ -134,33 +134,33 @@ internal partial class Module1
 	}
 
 	// the default domain's initialization: its exit list, then the native start-up once a process
-	internal static void ago()
+	internal static void InitializeDefaultDomainParts()
 	{
 		_initatexit_m();
-		sg = true;
-		if (agl() && __native_startup_state == __enative_startup_state.__uninitialized)
+		perProcessInitialized = true;
+		if (HasNativeInitialization() && __native_startup_state == __enative_startup_state.__uninitialized)
 		{
 			__native_startup_state = __enative_startup_state.__initialized;
-			sr = true;
+			nativeStartedHere = true;
 		}
-		si = true;
-		sh = true;
+		nativeInitialized = true;
+		defaultDomainInitialized = true;
 	}
 
 	// the module has per-process initialization
-	internal static bool agk()
+	internal static bool HasPerProcessInitialization()
 	{
 		return true;
 	}
 
 	// the module has native initialization
-	internal static bool agl()
+	internal static bool HasNativeInitialization()
 	{
 		return true;
 	}
 
 	// the default domain's uninitialization
-	internal static unsafe void ahf()
+	internal static unsafe void UninitializeDefaultDomain()
 	{
 		OnProcessExit(null);
 	}
@@ -187,12 +187,12 @@ internal partial class Module1
 
 	internal static unsafe void _exit_callback()
 	{
-		fixed (void*** begin = &sz)
-		fixed (void*** end = &ta)
+		fixed (void*** begin = &__onexitbegin_m)
+		fixed (void*** end = &__onexitend_m)
 		{
 			RunExitList(begin, end);
 		}
-		sy = 0;
+		__exit_list_size = 0;
 	}
 
 	// runs an exit list, last registered first, and frees it
@@ -217,12 +217,12 @@ internal partial class Module1
 		Marshal.FreeHGlobal((IntPtr)first);
 	}
 
-	internal static unsafe void aia(object value)
+	internal static unsafe void LockHandleSetTarget(object value)
 	{
 		lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
 	}
 
-	internal static unsafe object aib()
+	internal static unsafe object LockHandleGetTarget()
 	{
 		if (lockHandle == null)
 		{
@@ -231,7 +231,7 @@ internal partial class Module1
 		return GCHandle.FromIntPtr((IntPtr)lockHandle).Target;
 	}
 
-	internal static unsafe void aic()
+	internal static unsafe void LockHandleFree()
 	{
 		if (lockHandle != null)
 		{

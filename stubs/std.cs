@@ -1,6 +1,6 @@
 // Stand-in for Microsoft's C++ library (MSVCP100, the std:: templates compiled into the module): the types that
 // Module1 names, with the sizes that its members read and allocate on a 64-bit machine, and the library members
-// that Module1's own helpers call: std::string's assign (up), append (wv) and compare (adj), the node and buffer
+// that Module1's own helpers call: std::string's assign, append and compare, the node and buffer
 // allocators, and the stream and locale members.
 using System;
 using System.Runtime.InteropServices;
@@ -263,10 +263,10 @@ namespace std
 internal partial class Module1
 {
 	// the facets to release at exit
-	internal static unsafe std._Fac_node* sx;
+	internal static unsafe std._Fac_node* facNodeHead;
 
 	// the initial conversion state
-	internal static int oi;
+	internal static int initialConversionState;
 
 	// the characters of a string, in its own buffer or on the heap
 	internal static unsafe sbyte* StringPointer(std.ai* a)
@@ -303,11 +303,11 @@ internal partial class Module1
 	}
 
 	// assign _Count characters
-	internal static unsafe std.ai* up(std.ai* a, sbyte* _Ptr, uint _Count)
+	internal static unsafe std.ai* StringAssign(std.ai* a, sbyte* _Ptr, uint _Count)
 	{
 		if (StringContainsPointer(a, _Ptr))
 		{
-			return up(a, a, (uint)(_Ptr - StringPointer(a)), _Count);
+			return StringAssign(a, a, (uint)(_Ptr - StringPointer(a)), _Count);
 		}
 		StringGrow(a, _Count);
 		TraitsMove(StringPointer(a), _Ptr, _Count);
@@ -315,7 +315,7 @@ internal partial class Module1
 	}
 
 	// assign at most _Count characters of _Right from _Roff
-	internal static unsafe std.ai* up(std.ai* a, std.ai* _Right, uint _Roff, uint _Count)
+	internal static unsafe std.ai* StringAssign(std.ai* a, std.ai* _Right, uint _Roff, uint _Count)
 	{
 		uint num = StringSize(_Right) - _Roff;
 		if (_Count < num)
@@ -328,14 +328,14 @@ internal partial class Module1
 	}
 
 	// assign _Count copies of _Ch
-	internal static unsafe std.ai* up(std.ai* a, uint _Count, sbyte _Ch)
+	internal static unsafe std.ai* StringAssign(std.ai* a, uint _Count, sbyte _Ch)
 	{
 		StringGrow(a, _Count);
-		return wv(StringEos(a, 0u), _Count, _Ch);
+		return StringAppend(StringEos(a, 0u), _Count, _Ch);
 	}
 
 	// append _Count characters
-	internal static unsafe std.ai* wv(std.ai* a, sbyte* _Ptr, uint _Count)
+	internal static unsafe std.ai* StringAppend(std.ai* a, sbyte* _Ptr, uint _Count)
 	{
 		uint _Size = StringSize(a);
 		long _Off = StringContainsPointer(a, _Ptr) ? _Ptr - StringPointer(a) : -1;
@@ -345,7 +345,7 @@ internal partial class Module1
 	}
 
 	// append _Count copies of _Ch
-	internal static unsafe std.ai* wv(std.ai* a, uint _Count, sbyte _Ch)
+	internal static unsafe std.ai* StringAppend(std.ai* a, uint _Count, sbyte _Ch)
 	{
 		uint _Size = StringSize(a);
 		StringGrow(a, _Size + _Count);
@@ -358,7 +358,7 @@ internal partial class Module1
 	}
 
 	// compare at most _N0 characters of a from _Off with _Count characters
-	internal static unsafe int adj(std.ai* a, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+	internal static unsafe int StringCompare(std.ai* a, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
 	{
 		uint num = StringSize(a) - _Off;
 		if (_N0 < num)
@@ -374,19 +374,19 @@ internal partial class Module1
 	}
 
 	// room for _Count characters
-	internal static unsafe void vz(std.bi* a, uint _Count)
+	internal static unsafe void CharBufferAllocate(std.bi* a, uint _Count)
 	{
 		*(void**)a = @new(_Count);
 	}
 
 	// room for _Count list nodes
-	internal static unsafe std.cw._Node* aap(uint _Count, int __unnamed001)
+	internal static unsafe std.cw._Node* NodeAllocate(uint _Count, int __unnamed001)
 	{
 		return (std.cw._Node*)@new(_Count * (uint)sizeof(std.cw._Node));
 	}
 
 	// room for _Count wide characters
-	internal static unsafe char* afw(uint _Count, int __unnamed001)
+	internal static unsafe char* WideAllocatorAllocate(uint _Count, int __unnamed001)
 	{
 		return (char*)@new(_Count * 2);
 	}
@@ -398,7 +398,7 @@ internal partial class Module1
 	}
 
 	// assign at most _Count wide characters of _Right from _Roff
-	internal static unsafe std.fm* afb(std.fm* a, std.fm* _Right, uint _Roff, uint _Count)
+	internal static unsafe std.fm* WideStringAssign(std.fm* a, std.fm* _Right, uint _Roff, uint _Count)
 	{
 		uint num = WideStringSize(_Right) - _Roff;
 		if (_Count < num)
@@ -417,7 +417,7 @@ internal partial class Module1
 	}
 
 	// _Count copies of _Val; the size (+4) first, since a 64-bit pointer (+0) covers it
-	internal static unsafe void afh(std.fy* a, uint _Count, int _Val, uint __unnamed001)
+	internal static unsafe void BufferFill(std.fy* a, uint _Count, int _Val, uint __unnamed001)
 	{
 		int* ptr = (int*)@new(_Count * 4);
 		for (uint i = 0; i < _Count; i++)
@@ -429,7 +429,7 @@ internal partial class Module1
 	}
 
 	// getline: the characters up to the delimiter, which is taken and not kept
-	internal static unsafe std.cg* alq(std.cg* _Istr, std.ai* _Str, sbyte _Delim)
+	internal static unsafe std.cg* GetLine(std.cg* _Istr, std.ai* _Str, sbyte _Delim)
 	{
 		std.al* ios = (std.al*)((nint)_Istr + *(int*)(*(nint*)_Istr + 4));
 		int _State = 2;
@@ -458,7 +458,7 @@ internal partial class Module1
 	}
 
 	// the file stream's own part, before its ios: the file buffer, closed if it opened the file
-	internal static unsafe void yb(std.ce* a)
+	internal static unsafe void FileStreamDestroyBuffer(std.ce* a)
 	{
 		std.ck* buf = (std.ck*)((nint)a - 88);
 		if (FileBufIsOpen(buf))
@@ -473,7 +473,7 @@ internal partial class Module1
 	}
 
 	// the conversion's homing sequence written, once something was written
-	internal static unsafe bool zh(std.ck* a)
+	internal static unsafe bool FileBufEndWrite(std.ck* a)
 	{
 		std.cq* cvt = *(std.cq**)((nint)a + 68);
 		if (cvt == null || *(sbyte*)((nint)a + 73) == 0)
@@ -499,7 +499,7 @@ internal partial class Module1
 	// the codecvt facet, made once for the first locale that asks and registered for release at exit
 	internal static unsafe std.locale.facet* codecvtFacet;
 
-	internal static unsafe std.cq* aan(std.locale* _Loc)
+	internal static unsafe std.cq* UseCodecvt(std.locale* _Loc)
 	{
 		LockitAcquire(0);
 		try
@@ -524,7 +524,7 @@ internal partial class Module1
 	}
 
 	// a facet node's end: its facet released, and freed once nothing holds it
-	internal static unsafe void ahr(std._Fac_node* a)
+	internal static unsafe void FacNodeReleaseFacet(std._Fac_node* a)
 	{
 		std.locale.facet* facet = FacetDecref(*(std.locale.facet**)((nint)a + 4));
 		if (facet != null)

@@ -1,5 +1,5 @@
 // Stand-in for std::sort (Microsoft's <algorithm>) as the module instantiated it for BinaryBidness records:
-// aaw/aax the sort loop, abx/acb make a heap, aby/acc sort it, abz/acd insertion, aci/acq order three records.
+// the sort loop, making and sorting a heap, insertion sort, ordering three records.
 // The forms without a predicate order by NameLess (operator<), the others through PredicateGreater.
 internal partial class Module1
 {
@@ -17,12 +17,12 @@ internal partial class Module1
 		*_Right = tmp;
 	}
 
-	internal static unsafe void aaw(BinaryBidness* _First, BinaryBidness* _Last, int _Ideal)
+	internal static unsafe void RecordsSort(BinaryBidness* _First, BinaryBidness* _Last, int _Ideal)
 	{
 		RecordsSort(_First, _Last, _Ideal, null);
 	}
 
-	internal static unsafe void aax(BinaryBidness* _First, BinaryBidness* _Last, int _Ideal, std.bu _Pred)
+	internal static unsafe void RecordsSort(BinaryBidness* _First, BinaryBidness* _Last, int _Ideal, std.bu _Pred)
 	{
 		RecordsSort(_First, _Last, _Ideal, &_Pred);
 	}
@@ -107,42 +107,42 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe void abx(BinaryBidness* _First, BinaryBidness* _Last, int __unnamed002, int __unnamed003)
+	internal static unsafe void RecordsMakeHeap(BinaryBidness* _First, BinaryBidness* _Last, int __unnamed002, int __unnamed003)
 	{
 		RecordsMakeHeap(_First, _Last, &NameLess);
 	}
 
-	internal static unsafe void acb(BinaryBidness* _First, BinaryBidness* _Last, std.bu _Pred, int __unnamed003, int __unnamed004)
+	internal static unsafe void RecordsMakeHeap(BinaryBidness* _First, BinaryBidness* _Last, std.bu _Pred, int __unnamed003, int __unnamed004)
 	{
 		RecordsMakeHeap(_First, _Last, &RecordGreater);
 	}
 
-	internal static unsafe void aby(BinaryBidness* _First, BinaryBidness* _Last)
+	internal static unsafe void RecordsSortHeap(BinaryBidness* _First, BinaryBidness* _Last)
 	{
 		RecordsSortHeap(_First, _Last, &NameLess);
 	}
 
-	internal static unsafe void acc(BinaryBidness* _First, BinaryBidness* _Last, std.bu _Pred)
+	internal static unsafe void RecordsSortHeap(BinaryBidness* _First, BinaryBidness* _Last, std.bu _Pred)
 	{
 		RecordsSortHeap(_First, _Last, &RecordGreater);
 	}
 
-	internal static unsafe void abz(BinaryBidness* _First, BinaryBidness* _Last, int __unnamed002)
+	internal static unsafe void RecordsInsertionSort(BinaryBidness* _First, BinaryBidness* _Last, int __unnamed002)
 	{
 		RecordsInsertionSort(_First, _Last, &NameLess);
 	}
 
-	internal static unsafe void acd(BinaryBidness* _First, BinaryBidness* _Last, std.bu _Pred, int __unnamed003)
+	internal static unsafe void RecordsInsertionSort(BinaryBidness* _First, BinaryBidness* _Last, std.bu _Pred, int __unnamed003)
 	{
 		RecordsInsertionSort(_First, _Last, &RecordGreater);
 	}
 
-	internal static unsafe void aci(BinaryBidness* _First, BinaryBidness* _Mid, BinaryBidness* _Last)
+	internal static unsafe void RecordsOrderThree(BinaryBidness* _First, BinaryBidness* _Mid, BinaryBidness* _Last)
 	{
 		RecordsOrderThree(_First, _Mid, _Last, &NameLess);
 	}
 
-	internal static unsafe void acq(BinaryBidness* _First, BinaryBidness* _Mid, BinaryBidness* _Last, std.bu _Pred)
+	internal static unsafe void RecordsOrderThree(BinaryBidness* _First, BinaryBidness* _Mid, BinaryBidness* _Last, std.bu _Pred)
 	{
 		RecordsOrderThree(_First, _Mid, _Last, &RecordGreater);
 	}

@@ -45,7 +45,7 @@ public unsafe class ModuleTests
 		Assert.Equal(40, ran.Count);
 		Assert.Equal(2, ran[0]);
 		Assert.Equal(1, ran[39]);
-		Assert.False(Module1.sg);
+		Assert.False(Module1.perProcessInitialized);
 	}
 
 	[Fact]
@@ -70,6 +70,6 @@ public unsafe class ModuleTests
 			d.ModuleUninitializer._ModuleUninitializer = uninitializer;
 			Module1.LanguageSupportDestroy(&support);
 		}
-		Assert.Equal(0, Module1.sj);
+		Assert.Equal(0, Module1.domainCount);
 	}
 }
