@@ -86,7 +86,7 @@ internal partial class Module1
 		Sprite* a = (Sprite*)@new((uint)sizeof(Sprite));
 		ImageConstruct((Image*)a, picture, width, fg, ConsoleColor.Black);
 		*(int*)a = (int)id;
-		StringConstruct((std.ai*)((nint)a + 44));
+		StringConstruct((std.@string*)((nint)a + 44));
 		SetLeft(a, left);
 		SetTop(a, top);
 		SetScore(a, score);
@@ -95,25 +95,25 @@ internal partial class Module1
 
 	internal static unsafe void SpriteDelete(Sprite* a)
 	{
-		StringTidy((std.ai*)((nint)a + 44));
+		StringTidy((std.@string*)((nint)a + 44));
 		delete(*(void**)((nint)a + 16));
 		delete(a);
 	}
 
 	// the list of live sprites: a head node linked to itself, then the sprites
-	internal static unsafe void ListInit(std.cw* list)
+	internal static unsafe void ListInit(std.list* list)
 	{
-		std.cw._Node* head = NodeAllocate(null, 1u);
+		std.list._Node* head = NodeAllocate(null, 1u);
 		*NodeNext(head) = head;
 		*NodePrev(head) = head;
-		*(std.cw._Node**)list = head;
+		*(std.list._Node**)list = head;
 		*(long*)((nint)list + 8) = 0;
 	}
 
-	internal static unsafe void ListPushBack(std.cw* list, Sprite* sprite)
+	internal static unsafe void ListPushBack(std.list* list, Sprite* sprite)
 	{
-		std.cw._Node* head = *(std.cw._Node**)list;
-		std.cw._Node* node = NodeAllocate(null, 1u);
+		std.list._Node* head = *(std.list._Node**)list;
+		std.list._Node* node = NodeAllocate(null, 1u);
 		*NodeNext(node) = head;
 		*NodePrev(node) = *NodePrev(head);
 		ConstructSpriteSlot(null, NodeValue(node), &sprite);
@@ -123,9 +123,9 @@ internal partial class Module1
 	}
 
 	// removes the sprite at where, gives its memory back, and points where at the next one
-	internal static unsafe void ListErase(std.cw* list, std.cj* where)
+	internal static unsafe void ListErase(std.list* list, std.list.iterator* where)
 	{
-		std.cw._Node* node = *(std.cw._Node**)where;
+		std.list._Node* node = *(std.list._Node**)where;
 		SpriteDelete(*IteratorDereference(where));
 		*NodeNext(*NodePrev(node)) = *NodeNext(node);
 		*NodePrev(*NodeNext(node)) = *NodePrev(node);
@@ -134,40 +134,40 @@ internal partial class Module1
 		(*(long*)((nint)list + 8))--;
 	}
 
-	internal static unsafe void ListRemove(std.cw* list, Sprite* sprite)
+	internal static unsafe void ListRemove(std.list* list, Sprite* sprite)
 	{
-		std.ca it, end;
+		std.list.const_iterator it, end;
 		ListEnd(list, &end);
 		for (ListBegin(list, &it); ConstIteratorNotEqual(&it, &end); ListNext(&it))
 		{
 			if (*ConstIteratorDereference(&it) == sprite)
 			{
-				std.cj where;
+				std.list.iterator where;
 				ListErase(list, IteratorFromConst((std.ci*)&it, &where));
 				return;
 			}
 		}
 	}
 
-	internal static unsafe void ListBegin(std.cw* list, std.ca* it)
+	internal static unsafe void ListBegin(std.list* list, std.list.const_iterator* it)
 	{
-		ConstIteratorConstruct(it, *NodeNext(*(std.cw._Node**)list), (std.cv*)list);
+		ConstIteratorConstruct(it, *NodeNext(*(std.list._Node**)list), (std.cv*)list);
 	}
 
-	internal static unsafe void ListEnd(std.cw* list, std.ca* it)
+	internal static unsafe void ListEnd(std.list* list, std.list.const_iterator* it)
 	{
-		ConstIteratorConstruct(it, *(std.cw._Node**)list, (std.cv*)list);
+		ConstIteratorConstruct(it, *(std.list._Node**)list, (std.cv*)list);
 	}
 
-	internal static unsafe void ListNext(std.ca* it)
+	internal static unsafe void ListNext(std.list.const_iterator* it)
 	{
-		*(std.cw._Node**)it = *NodeNext(*(std.cw._Node**)it);
+		*(std.list._Node**)it = *NodeNext(*(std.list._Node**)it);
 	}
 
-	internal static unsafe void ListDestroy(std.cw* list)
+	internal static unsafe void ListDestroy(std.list* list)
 	{
-		std.cj it;
-		IteratorConstruct(&it, *NodeNext(*(std.cw._Node**)list), (std.cv*)list);
+		std.list.iterator it;
+		IteratorConstruct(&it, *NodeNext(*(std.list._Node**)list), (std.cv*)list);
 		while (*(long*)((nint)list + 8) != 0)
 		{
 			ListErase(list, &it);
@@ -206,9 +206,9 @@ internal partial class Module1
 	}
 
 	// each missile rises a row; it leaves the window, or takes the first target it meets and its points
-	internal static unsafe void MoveMissiles(std.cw* list, Sprite* player)
+	internal static unsafe void MoveMissiles(std.list* list, Sprite* player)
 	{
-		std.ca it, end;
+		std.list.const_iterator it, end;
 		ListEnd(list, &end);
 		ListBegin(list, &it);
 		while (ConstIteratorNotEqual(&it, &end))
@@ -233,9 +233,9 @@ internal partial class Module1
 				SetScore(player, GetScore(player) + GetScore(target));
 				ListRemove(list, target);
 			}
-			std.cj where;
+			std.list.iterator where;
 			ListErase(list, IteratorFromConst((std.ci*)&it, &where));
-			ConstIteratorConstruct(&it, *(std.cw._Node**)&where, (std.cv*)list);
+			ConstIteratorConstruct(&it, *(std.list._Node**)&where, (std.cv*)list);
 		}
 	}
 
@@ -245,9 +245,9 @@ internal partial class Module1
 		return sprite != player && GetID((Image*)sprite) == OurIDs.Sprite;
 	}
 
-	internal static unsafe Sprite* FindTarget(std.cw* list, Sprite* player, Sprite* missile)
+	internal static unsafe Sprite* FindTarget(std.list* list, Sprite* player, Sprite* missile)
 	{
-		std.ca it, end;
+		std.list.const_iterator it, end;
 		ListEnd(list, &end);
 		for (ListBegin(list, &it); ConstIteratorNotEqual(&it, &end); ListNext(&it))
 		{
@@ -261,7 +261,7 @@ internal partial class Module1
 	}
 
 	// one frame of the game; false once it ends (Escape, or no target left)
-	internal static unsafe bool GameFrame(std.cw* list, Sprite* player)
+	internal static unsafe bool GameFrame(std.list* list, Sprite* player)
 	{
 		if (KeyPressed(VK_ESCAPE))
 		{
@@ -273,7 +273,7 @@ internal partial class Module1
 			ListPushBack(list, SpriteNew(OurIDs.Missile, "|", 1, ConsoleColor.Yellow, GetLeft(player) + GetWidth((Image*)player) / 2, GetTop(player) - 1, 0.0));
 		}
 		MoveMissiles(list, player);
-		std.ca it, end;
+		std.list.const_iterator it, end;
 		ListEnd(list, &end);
 		for (ListBegin(list, &it); ConstIteratorNotEqual(&it, &end); ListNext(&it))
 		{
@@ -286,11 +286,11 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe void GameDraw(std.cw* list, Sprite* player)
+	internal static unsafe void GameDraw(std.list* list, Sprite* player)
 	{
 		LockWindowUpdate(GetConsoleWindow());
 		Console.Clear();
-		std.ca it, end;
+		std.list.const_iterator it, end;
 		ListEnd(list, &end);
 		for (ListBegin(list, &it); ConstIteratorNotEqual(&it, &end); ListNext(&it))
 		{
@@ -298,12 +298,12 @@ internal partial class Module1
 			ImageDraw((Image*)sprite, GetLeft(sprite), GetTop(sprite));
 		}
 		Console.SetCursorPosition(0, Math.Max(Console.WindowHeight - 1, 0));
-		Console.Write(new string(StringPointer((std.ai*)((nint)player + 44))) + "  score " + GetScore(player));
+		Console.Write(new string(StringPointer((std.@string*)((nint)player + 44))) + "  score " + GetScore(player));
 		LockWindowUpdate(null);
 	}
 
 	// the game's start: the player at the bottom middle, targets at random places in the upper part
-	internal static unsafe Sprite* GameStart(std.cw* list, sbyte* name)
+	internal static unsafe Sprite* GameStart(std.list* list, sbyte* name)
 	{
 		srand((uint)_time64(null));
 		int width = Console.WindowWidth;
@@ -318,7 +318,7 @@ internal partial class Module1
 		return player;
 	}
 
-	internal static unsafe Sprite* PlayGame(std.cw* list, sbyte* name)
+	internal static unsafe Sprite* PlayGame(std.list* list, sbyte* name)
 	{
 		Sprite* player = GameStart(list, name);
 		do
@@ -338,7 +338,7 @@ internal partial class Module1
 		LanguageSupportDestroy(&languageSupport);
 		Console.Write("Your name: ");
 		IntPtr name = Marshal.StringToHGlobalAnsi(Console.ReadLine() ?? "");
-		std.cw list;
+		std.list list;
 		ListInit(&list);
 		Sprite* player = PlayGame(&list, (sbyte*)name);
 		HighScores(player);

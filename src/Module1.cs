@@ -678,7 +678,7 @@ internal partial class Module1
 		return OurIDs.Image;
 	}
 
-	internal static unsafe std.ai* StringAssign(std.ai* a, sbyte* _Ptr)
+	internal static unsafe std.@string* StringAssign(std.@string* a, sbyte* _Ptr)
 	{
 		sbyte* ptr = _Ptr;
 		if (*_Ptr != 0)
@@ -724,7 +724,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool StringContainsPointer(std.ai* a, sbyte* _Ptr)
+	internal static unsafe bool StringContainsPointer(std.@string* a, sbyte* _Ptr)
 	{
 		if (_Ptr != null)
 		{
@@ -768,7 +768,7 @@ internal partial class Module1
 		return uint.MaxValue;
 	}
 
-	internal static unsafe uint StringMaxSize(std.ai* a)
+	internal static unsafe uint StringMaxSize(std.@string* a)
 	{
 		return 4294967294u;
 	}
@@ -787,7 +787,7 @@ internal partial class Module1
 		return (uint)(int)((nint)ptr - (nint)_First);
 	}
 
-	internal static unsafe std.ai* StringCopyFrom(std.ai* a, sbyte* _Ptr)
+	internal static unsafe std.@string* StringCopyFrom(std.@string* a, sbyte* _Ptr)
 	{
 		sbyte* ptr = _Ptr;
 		if (*_Ptr != 0)
@@ -802,7 +802,7 @@ internal partial class Module1
 		return StringAssign(a, _Ptr, (uint)_Count);
 	}
 
-	internal static unsafe uint StringSize(std.ai* a)
+	internal static unsafe uint StringSize(std.@string* a)
 	{
 		return (uint)(*(int*)((nint)a + 16));
 	}
@@ -823,7 +823,7 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe std.ai* StringConstruct(std.ai* a)
+	internal static unsafe std.@string* StringConstruct(std.@string* a)
 	{
 		*(int*)((nint)a + 20) = 15;
 		*(int*)((nint)a + 16) = 0;
@@ -845,7 +845,7 @@ internal partial class Module1
 		*_Left = *_Right;
 	}
 
-	internal static unsafe void StringTidy(std.ai* a)
+	internal static unsafe void StringTidy(std.@string* a)
 	{
 		if (16u <= (uint)(*(int*)((nint)a + 20)))
 		{
@@ -1042,7 +1042,7 @@ internal partial class Module1
 		IosDestroy((std.al*)ptr);
 	}
 
-	internal static unsafe std.ai* StringAppend(std.ai* a, sbyte* _Ptr)
+	internal static unsafe std.@string* StringAppend(std.@string* a, sbyte* _Ptr)
 	{
 		sbyte* ptr = _Ptr;
 		if (*_Ptr != 0)
@@ -1057,7 +1057,7 @@ internal partial class Module1
 		return StringAppend(a, _Ptr, (uint)_Count);
 	}
 
-	internal static unsafe uint StringLength(std.ai* a)
+	internal static unsafe uint StringLength(std.@string* a)
 	{
 		return (uint)(*(int*)((nint)a + 16));
 	}
@@ -1067,7 +1067,7 @@ internal partial class Module1
 		return (int)(*(long*)((nint)a + 8)) + *(long*)a;
 	}
 
-	internal static unsafe std.cj* IteratorFromConst(std.ci* a, std.cj* b)
+	internal static unsafe std.list.iterator* IteratorFromConst(std.ci* a, std.list.iterator* b)
 	{
 		*(nint*)b = *(nint*)a;
 		return b;
@@ -1175,13 +1175,13 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe Sprite** IteratorDereference(std.cj* a)
+	internal static unsafe Sprite** IteratorDereference(std.list.iterator* a)
 	{
 		return (Sprite**)(*(nint*)a + 16);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ConstIteratorNotEqual(std.ca* a, std.ca* _Right)
+	internal static unsafe bool ConstIteratorNotEqual(std.list.const_iterator* a, std.list.const_iterator* _Right)
 	{
 		return (byte)(((byte)((*(nint*)a == *(nint*)_Right) ? 1u : 0u) == 0) ? 1u : 0u) != 0;
 	}
@@ -1254,14 +1254,14 @@ internal partial class Module1
 		delete(*(void**)a);
 	}
 
-	internal static unsafe std.cw._Node** NodeNext(std.cw._Node* _Pnode)
+	internal static unsafe std.list._Node** NodeNext(std.list._Node* _Pnode)
 	{
-		return (std.cw._Node**)_Pnode;
+		return (std.list._Node**)_Pnode;
 	}
 
-	internal static unsafe std.cw._Node** NodePrev(std.cw._Node* _Pnode)
+	internal static unsafe std.list._Node** NodePrev(std.list._Node* _Pnode)
 	{
-		return (std.cw._Node**)((nint)_Pnode + 8);
+		return (std.list._Node**)((nint)_Pnode + 8);
 	}
 
 	internal static unsafe std.cn* ListAllocatorInit(std.cn* a)
@@ -1275,7 +1275,7 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe void NodeDeallocate(std.cx* a, std.cw._Node* _Ptr, uint __unnamed001)
+	internal static unsafe void NodeDeallocate(std.cx* a, std.list._Node* _Ptr, uint __unnamed001)
 	{
 		delete(_Ptr);
 	}
@@ -1361,26 +1361,26 @@ internal partial class Module1
 		StreamBufSetg((std.ak*)a, (sbyte*)ptr, (sbyte*)ptr, (sbyte*)((nint)a + 73));
 	}
 
-	internal static unsafe std.cj* IteratorConstruct(std.cj* a, std.cw._Node* _Pnode, std.cv* _Plist)
+	internal static unsafe std.list.iterator* IteratorConstruct(std.list.iterator* a, std.list._Node* _Pnode, std.cv* _Plist)
 	{
-		*(std.cw._Node**)a = _Pnode;
+		*(std.list._Node**)a = _Pnode;
 		return a;
 	}
 
-	internal static unsafe Sprite** ConstIteratorDereference(std.ca* a)
+	internal static unsafe Sprite** ConstIteratorDereference(std.list.const_iterator* a)
 	{
 		return (Sprite**)(*(nint*)a + 16);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ConstIteratorEqual(std.ca* a, std.ca* _Right)
+	internal static unsafe bool ConstIteratorEqual(std.list.const_iterator* a, std.list.const_iterator* _Right)
 	{
 		return ((byte)((*(nint*)a == *(nint*)_Right) ? 1u : 0u) != 0) ? true : false;
 	}
 
-	internal static unsafe std.cw._Node* NodeIteratorNode(std.cy* a)
+	internal static unsafe std.list._Node* NodeIteratorNode(std.cy* a)
 	{
-		return *(std.cw._Node**)a;
+		return *(std.list._Node**)a;
 	}
 
 	internal static unsafe void StringBufTidy(std.cm* a)
@@ -1404,7 +1404,7 @@ internal partial class Module1
 		*(int*)((nint)a + 64) = *(int*)((nint)a + 64) & -2;
 	}
 
-	internal static unsafe std.ai* StringConstruct(std.ai* a, sbyte* _Ptr, uint _Count)
+	internal static unsafe std.@string* StringConstruct(std.@string* a, sbyte* _Ptr, uint _Count)
 	{
 		*(int*)((nint)a + 20) = 15;
 		*(int*)((nint)a + 16) = 0;
@@ -1418,24 +1418,24 @@ internal partial class Module1
 		return *(sbyte**)a;
 	}
 
-	internal static unsafe Sprite** NodeValue(std.cw._Node* _Pnode)
+	internal static unsafe Sprite** NodeValue(std.list._Node* _Pnode)
 	{
 		return (Sprite**)((nint)_Pnode + 16);
 	}
 
-	internal static unsafe std.cw* ListConstruct(std.cw* a, std.cn* _Al)
+	internal static unsafe std.list* ListConstruct(std.list* a, std.cn* _Al)
 	{
 		return a;
 	}
 
-	internal static unsafe std.cw._Node* NodeAllocate(std.cx* a, uint _Count)
+	internal static unsafe std.list._Node* NodeAllocate(std.cx* a, uint _Count)
 	{
 		return NodeAllocate(_Count, 0);
 	}
 
-	internal static unsafe std.ca* ConstIteratorConstruct(std.ca* a, std.cw._Node* _Pnode, std.cv* _Plist)
+	internal static unsafe std.list.const_iterator* ConstIteratorConstruct(std.list.const_iterator* a, std.list._Node* _Pnode, std.cv* _Plist)
 	{
-		*(std.cw._Node**)a = _Pnode;
+		*(std.list._Node**)a = _Pnode;
 		return a;
 	}
 
@@ -1461,13 +1461,13 @@ internal partial class Module1
 		return num;
 	}
 
-	internal static unsafe std.cy* NodeIteratorConstruct(std.cy* a, std.cw._Node* _Pnode, std.cv* _Plist)
+	internal static unsafe std.cy* NodeIteratorConstruct(std.cy* a, std.list._Node* _Pnode, std.cv* _Plist)
 	{
-		*(std.cw._Node**)a = _Pnode;
+		*(std.list._Node**)a = _Pnode;
 		return a;
 	}
 
-	internal static unsafe std.cg* ReadLine(std.cg* _Istr, std.ai* _Str, sbyte _Delim)
+	internal static unsafe std.cg* ReadLine(std.cg* _Istr, std.@string* _Str, sbyte _Delim)
 	{
 		return GetLine(_Istr, _Str, _Delim);
 	}
@@ -1504,7 +1504,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool StringNotEqual(std.ai* _Left, std.ai* _Right)
+	internal static unsafe bool StringNotEqual(std.@string* _Left, std.@string* _Right)
 	{
 		uint _Size = (uint)(*(int*)((nint)_Right + 16));
 		sbyte* ptr;
@@ -1528,7 +1528,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe void NodeDestroyAt(std.cx* _Alval, std.cw._Node* _Pdest)
+	internal static unsafe void NodeDestroyAt(std.cx* _Alval, std.list._Node* _Pdest)
 	{
 	}
 
@@ -1537,7 +1537,7 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe void NodeAllocatorDestroy(std.cx* a, std.cw._Node* _Ptr)
+	internal static unsafe void NodeAllocatorDestroy(std.cx* a, std.list._Node* _Ptr)
 	{
 	}
 
@@ -1562,7 +1562,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool StringEqual(std.ai* _Left, std.ai* _Right)
+	internal static unsafe bool StringEqual(std.@string* _Left, std.@string* _Right)
 	{
 		uint _Size = (uint)(*(int*)((nint)_Right + 16));
 		sbyte* ptr;
@@ -1577,7 +1577,7 @@ internal partial class Module1
 		return (byte)((StringCompare(_Left, 0u, (uint)(*(int*)((nint)_Left + 16)), ptr, _Size) == 0) ? 1u : 0u) != 0;
 	}
 
-	internal static unsafe void NodeDestroyValue(std.cw._Node* _Ptr)
+	internal static unsafe void NodeDestroyValue(std.list._Node* _Ptr)
 	{
 	}
 
@@ -1797,7 +1797,7 @@ internal partial class Module1
 		return num2;
 	}
 
-	internal static unsafe int StringCompare(std.ai* a, std.ai* _Right)
+	internal static unsafe int StringCompare(std.@string* a, std.@string* _Right)
 	{
 		uint _Size = (uint)(*(int*)((nint)_Right + 16));
 		sbyte* ptr;
@@ -1812,7 +1812,7 @@ internal partial class Module1
 		return StringCompare(a, 0u, (uint)(*(int*)((nint)a + 16)), ptr, _Size);
 	}
 
-	internal static unsafe std.ai* StringAppendChar(std.ai* a, sbyte _Ch)
+	internal static unsafe std.@string* StringAppendChar(std.@string* a, sbyte _Ch)
 	{
 		return StringAppend(a, 1u, _Ch);
 	}
@@ -1834,22 +1834,22 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe std.ay* StringGetAllocator(std.ai* a, std.ay* b)
+	internal static unsafe std.ay* StringGetAllocator(std.@string* a, std.ay* b)
 	{
 		return b;
 	}
 
-	internal static unsafe std.ai* StringCopyFrom(std.ai* a, std.ai* _Right)
+	internal static unsafe std.@string* StringCopyFrom(std.@string* a, std.@string* _Right)
 	{
 		return StringAssign(a, _Right, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe std.ai* StringAssign(std.ai* a, std.ai* _Right)
+	internal static unsafe std.@string* StringAssign(std.@string* a, std.@string* _Right)
 	{
 		return StringAssign(a, _Right, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe std.ai* StringMoveAssign(std.ai* a, std.ai* _Right)
+	internal static unsafe std.@string* StringMoveAssign(std.@string* a, std.@string* _Right)
 	{
 		if ((nint)a != (nint)_Right)
 		{
@@ -1877,12 +1877,12 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe std.ai* StringMove(std.ai* _Arg)
+	internal static unsafe std.@string* StringMove(std.@string* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe std.ai* StringConstruct(std.ai* a, std.ai* _Right)
+	internal static unsafe std.@string* StringConstruct(std.@string* a, std.@string* _Right)
 	{
 		*(int*)((nint)a + 20) = 15;
 		*(int*)((nint)a + 16) = 0;
@@ -1907,7 +1907,7 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe std.cu* StringBegin(std.ai* a, std.cu* b)
+	internal static unsafe std.cu* StringBegin(std.@string* a, std.cu* b)
 	{
 		sbyte* ptr;
 		if (16u <= (uint)(*(int*)((nint)a + 20)))
@@ -1922,7 +1922,7 @@ internal partial class Module1
 		return b;
 	}
 
-	internal static unsafe std.ai* StringConstruct(std.ai* a, uint _Count, sbyte _Ch)
+	internal static unsafe std.@string* StringConstruct(std.@string* a, uint _Count, sbyte _Ch)
 	{
 		*(int*)((nint)a + 20) = 15;
 		*(int*)((nint)a + 16) = 0;
@@ -1977,7 +1977,7 @@ internal partial class Module1
 			while (*ptr != 0);
 		}
 		int _Count = (int)((nint)ptr - (nint)name);
-		StringAssign((std.ai*)((nint)a + 44), name, (uint)_Count);
+		StringAssign((std.@string*)((nint)a + 44), name, (uint)_Count);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -2022,7 +2022,7 @@ internal partial class Module1
 		return true;
 	}
 
-	internal static unsafe std.ai* StringConstruct(std.ai* a, sbyte* _Ptr)
+	internal static unsafe std.@string* StringConstruct(std.@string* a, sbyte* _Ptr)
 	{
 		*(int*)((nint)a + 20) = 15;
 		*(int*)((nint)a + 16) = 0;

@@ -18,7 +18,7 @@ internal partial class Module1
 	internal static unsafe void ScoresKeep(Sprite* player)
 	{
 		BinaryBidness record = default(BinaryBidness);
-		strncpy_s((sbyte*)&record, 16u, StringPointer((std.ai*)((nint)player + 44)), _TRUNCATE);
+		strncpy_s((sbyte*)&record, 16u, StringPointer((std.@string*)((nint)player + 44)), _TRUNCATE);
 		*(double*)((nint)(&record) + 16) = GetScore(player);
 		*(uint*)((nint)(&record) + 24) = (uint)GetTime(null);
 		using (FileStream file = new FileStream(ScoresFile, FileMode.Append))

@@ -9,7 +9,7 @@ namespace std
 {
 	// std::string: 16-byte buffer or pointer +0, size +16, capacity +20
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct ai
+	internal struct @string
 	{
 	}
 
@@ -44,12 +44,6 @@ namespace std
 	{
 	}
 
-	// list<Sprite*>::const_iterator: the node
-	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct ca
-	{
-	}
-
 	internal struct cd
 	{
 	}
@@ -73,12 +67,6 @@ namespace std
 	}
 
 	internal struct ci
-	{
-	}
-
-	// list<Sprite*>::iterator: the node
-	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct cj
 	{
 	}
 
@@ -120,8 +108,19 @@ namespace std
 
 	// list<Sprite*>: the head node +0, the size +8
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
-	internal struct cw
+	internal struct list
 	{
+		// its iterators: the node
+		[StructLayout(LayoutKind.Sequential, Size = 8)]
+		internal struct iterator
+		{
+		}
+
+		[StructLayout(LayoutKind.Sequential, Size = 8)]
+		internal struct const_iterator
+		{
+		}
+
 		// next +0, previous +8, value (Sprite*) +16
 		[StructLayout(LayoutKind.Sequential, Size = 24)]
 		internal struct _Node
@@ -269,14 +268,14 @@ internal partial class Module1
 	internal static int initialConversionState;
 
 	// the characters of a string, in its own buffer or on the heap
-	internal static unsafe sbyte* StringPointer(std.ai* a)
+	internal static unsafe sbyte* StringPointer(std.@string* a)
 	{
 		std.cu b;
 		return StringIteratorPointer(StringBegin(a, &b));
 	}
 
 	// makes room for _Newsize characters, keeping the old ones; a heap block once the string outgrows its buffer
-	internal static unsafe void StringGrow(std.ai* a, uint _Newsize)
+	internal static unsafe void StringGrow(std.@string* a, uint _Newsize)
 	{
 		uint _Oldcap = (uint)(*(int*)((nint)a + 20));
 		if (_Newsize <= _Oldcap)
@@ -295,7 +294,7 @@ internal partial class Module1
 		*(int*)((nint)a + 20) = (int)_Newcap;
 	}
 
-	internal static unsafe std.ai* StringEos(std.ai* a, uint _Newsize)
+	internal static unsafe std.@string* StringEos(std.@string* a, uint _Newsize)
 	{
 		*(int*)((nint)a + 16) = (int)_Newsize;
 		*(StringPointer(a) + _Newsize) = 0;
@@ -303,7 +302,7 @@ internal partial class Module1
 	}
 
 	// assign _Count characters
-	internal static unsafe std.ai* StringAssign(std.ai* a, sbyte* _Ptr, uint _Count)
+	internal static unsafe std.@string* StringAssign(std.@string* a, sbyte* _Ptr, uint _Count)
 	{
 		if (StringContainsPointer(a, _Ptr))
 		{
@@ -315,7 +314,7 @@ internal partial class Module1
 	}
 
 	// assign at most _Count characters of _Right from _Roff
-	internal static unsafe std.ai* StringAssign(std.ai* a, std.ai* _Right, uint _Roff, uint _Count)
+	internal static unsafe std.@string* StringAssign(std.@string* a, std.@string* _Right, uint _Roff, uint _Count)
 	{
 		uint num = StringSize(_Right) - _Roff;
 		if (_Count < num)
@@ -328,14 +327,14 @@ internal partial class Module1
 	}
 
 	// assign _Count copies of _Ch
-	internal static unsafe std.ai* StringAssign(std.ai* a, uint _Count, sbyte _Ch)
+	internal static unsafe std.@string* StringAssign(std.@string* a, uint _Count, sbyte _Ch)
 	{
 		StringGrow(a, _Count);
 		return StringAppend(StringEos(a, 0u), _Count, _Ch);
 	}
 
 	// append _Count characters
-	internal static unsafe std.ai* StringAppend(std.ai* a, sbyte* _Ptr, uint _Count)
+	internal static unsafe std.@string* StringAppend(std.@string* a, sbyte* _Ptr, uint _Count)
 	{
 		uint _Size = StringSize(a);
 		long _Off = StringContainsPointer(a, _Ptr) ? _Ptr - StringPointer(a) : -1;
@@ -345,7 +344,7 @@ internal partial class Module1
 	}
 
 	// append _Count copies of _Ch
-	internal static unsafe std.ai* StringAppend(std.ai* a, uint _Count, sbyte _Ch)
+	internal static unsafe std.@string* StringAppend(std.@string* a, uint _Count, sbyte _Ch)
 	{
 		uint _Size = StringSize(a);
 		StringGrow(a, _Size + _Count);
@@ -358,7 +357,7 @@ internal partial class Module1
 	}
 
 	// compare at most _N0 characters of a from _Off with _Count characters
-	internal static unsafe int StringCompare(std.ai* a, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+	internal static unsafe int StringCompare(std.@string* a, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
 	{
 		uint num = StringSize(a) - _Off;
 		if (_N0 < num)
@@ -380,9 +379,9 @@ internal partial class Module1
 	}
 
 	// room for _Count list nodes
-	internal static unsafe std.cw._Node* NodeAllocate(uint _Count, int __unnamed001)
+	internal static unsafe std.list._Node* NodeAllocate(uint _Count, int __unnamed001)
 	{
-		return (std.cw._Node*)@new(_Count * (uint)sizeof(std.cw._Node));
+		return (std.list._Node*)@new(_Count * (uint)sizeof(std.list._Node));
 	}
 
 	// room for _Count wide characters
@@ -429,7 +428,7 @@ internal partial class Module1
 	}
 
 	// getline: the characters up to the delimiter, which is taken and not kept
-	internal static unsafe std.cg* GetLine(std.cg* _Istr, std.ai* _Str, sbyte _Delim)
+	internal static unsafe std.cg* GetLine(std.cg* _Istr, std.@string* _Str, sbyte _Delim)
 	{
 		std.al* ios = (std.al*)((nint)_Istr + *(int*)(*(nint*)_Istr + 4));
 		int _State = 2;

@@ -10,7 +10,7 @@ public unsafe class GameTests
 		Terminal.Open();
 	}
 
-	static long Count(std.cw* list)
+	static long Count(std.list* list)
 	{
 		return *(long*)((nint)list + 8);
 	}
@@ -23,7 +23,7 @@ public unsafe class GameTests
 	[Fact]
 	public void ArrowsMoveThePlayerACellAFrameAndTheWindowsEdgeHoldsIt()
 	{
-		std.cw list;
+		std.list list;
 		ListInit(&list);
 		Sprite* player = GameStart(&list, Terminal.Ansi("Ada"));
 		Assert.Equal((38, 22), (GetLeft(player), GetTop(player)));
@@ -49,7 +49,7 @@ public unsafe class GameTests
 	[Fact]
 	public void SpaceFiresAMissileThatTakesTheTargetItMeetsAndItsPoints()
 	{
-		std.cw list;
+		std.list list;
 		ListInit(&list);
 		Sprite* player = GameStart(&list, Terminal.Ansi("Ada"));
 		ListPushBack(&list, Target(GetLeft(player), GetTop(player) - 3, 40.0));
@@ -66,7 +66,7 @@ public unsafe class GameTests
 	[Fact]
 	public void AMissileLeavesAtTheWindowsTopAndTheGameEndsWithNoTargetOrOnEscape()
 	{
-		std.cw list;
+		std.list list;
 		ListInit(&list);
 		Sprite* player = Target(10, 0, 0.0);
 		ListPushBack(&list, player);
@@ -84,7 +84,7 @@ public unsafe class GameTests
 	[Fact]
 	public void TheListKeepsItsSpritesInOrderAndLetsGoOfThoseRemoved()
 	{
-		std.cw list;
+		std.list list;
 		ListInit(&list);
 		Sprite* first = Target(1, 1, 1.0);
 		Sprite* second = Target(2, 2, 2.0);
@@ -95,7 +95,7 @@ public unsafe class GameTests
 		ListRemove(&list, second);
 
 		List<double> scores = new List<double>();
-		std.ca it, end;
+		std.list.const_iterator it, end;
 		ListEnd(&list, &end);
 		for (ListBegin(&list, &it); ConstIteratorNotEqual(&it, &end); ListNext(&it))
 		{
@@ -136,7 +136,7 @@ public unsafe class GameTests
 	public void ANameOf15StaysInTheStringsBufferAndALongerOneGoesToTheHeap()
 	{
 		Sprite* sprite = Target(0, 0, 0.0);
-		std.ai* name = (std.ai*)((nint)sprite + 44);
+		std.@string* name = (std.@string*)((nint)sprite + 44);
 		SetName(sprite, Terminal.Ansi("Fifteen-letters"));
 		Assert.Equal("Fifteen-letters", new string(StringPointer(name)));
 		Assert.True(StringPointer(name) == (sbyte*)name);
