@@ -1,6 +1,7 @@
 // Stand-in for the C++/CLI start-up support that the compiler linked into the module (namespace <CrtImplementationDetails>,
 // written `d` by the decompiler): the phases of a module's load, its exceptions, its uninitializer, and the
-// start-up members of Module1 that Module1 calls (the load phases, the default domain's initialization, the exit lists, the lock handle).
+// start-up members of Module1 that Module1 calls (the load phases, the default domain's initialization, the exit
+// lists, the lock handle).
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

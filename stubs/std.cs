@@ -1,7 +1,7 @@
 // Stand-in for Microsoft's C++ library (MSVCP100, the std:: templates compiled into the module): the types that
 // Module1 names, with the sizes that its members read and allocate on a 64-bit machine, and the library members
-// that Module1's own helpers call: std::string's assign, append and compare, the node and buffer
-// allocators, and the stream and locale members.
+// that Module1's own helpers call: std::string's assign, append and compare, the node and buffer allocators, and
+// the stream and locale members.
 using System;
 using System.Runtime.InteropServices;
 
